@@ -1,0 +1,9 @@
+namespace Assets.scripts.WeaponSystem.SuperWeapons
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class Meteors
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using com.shephertz.app42.paas.sdk.csharp.game;
+
+public class FriendsScoreCallbackHardcore : com.shephertz.app42.paas.sdk.csharp.App42CallBack
+{
+    public void OnSuccess(object response)
+    {
+        // Responses of any type other than Game are ignored.
+        if (response is Game)
+        {
+            String jsonResponse = response.ToString();
+            Game game = (Game)response;
+
+            if (game != null)
+            {
+                int count = game.GetScoreList().Count;
+                UnityEngine.Debug.LogError("............................................................................And the count is:" + count);
+                // Only lists with more than one score are stored. A single-entry list leaves the
+                // previously stored hardcore scores unchanged.
+                if (count > 1)
+                {
+                    Utility.getSocialManager().setFriendsScores(game, Constants.C_SOCIAL.APP42_GAME_NAME_HARDCORE);
+                }
+            }
+        }
+
+
+    }
+
+    public void OnException(Exception e)
+    {
+        com.shephertz.app42.paas.sdk.csharp.App42Log.Console("Exception : " + e.ToString());
+    }
+}

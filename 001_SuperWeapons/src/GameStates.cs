@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Member order fixes the underlying integers, with paused as 0.
+/// </summary>
+public enum GameStates{paused,running,over,other};

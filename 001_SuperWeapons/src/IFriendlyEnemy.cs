@@ -1,0 +1,9 @@
+using UnityEngine; 
+
+/// <summary>
+/// Implemented by enemies with a harmless, playful behaviour.
+/// </summary>
+public interface IFriendlyEnemy {
+
+	void haveFun();
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Implemented by objects that set up a finite state machine.
+/// </summary>
+public interface IFsm {
+
+	void fsmInit();
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Collections;
+
+public class PeriodicShake : MonoBehaviour {
+
+	#region Public vars
+	public bool test;
+	public float duration = 0.5f;
+	public float speed = 3;
+	public float magnitude = .1f;
+	#endregion
+	
+	#region Public Methods
+	/// <summary>
+	/// Play Shake Animation
+	/// </summary>
+	public void PlayShake()
+	{
+		StopAllCoroutines();
+		StartCoroutine("Shake");
+	}
+	#endregion
+	
+	void Update () {
+		if(test)
+		{
+			test = false;
+			PlayShake();
+		}
+	}
+	
+	IEnumerator Shake() {
+		
+		 float elapsed = 0f;
+		
+		float randomStartX = Random.Range(-1000f, 1000f);
+		float randomStartY = Random.Range(-1000f, 1000f);
+		
+		Vector3 originalCamPos = Camera.main.transform.position;
+		
+		while(elapsed < duration){
+			
+			elapsed += Time.deltaTime;			
+			
+			float percentComplete = elapsed / duration;			
+			float damper = 1.0f - Mathf.Clamp(4.0f * percentComplete - 3.0f, 0.0f, 1.0f);
+			
+			
+			// map noise to [-1, 1]
+			float x = Mathf.Sin(randomStartX+ percentComplete * speed);
+			float y = Mathf.Cos(randomStartY+ percentComplete * speed);
+			
+			x *= magnitude * damper;
+			y *= magnitude * damper;
+			
+			Camera.main.transform.position = new Vector3(x, y, originalCamPos.z);
+				
+			yield return null;
+		}
+		
+		Camera.main.transform.position = originalCamPos;
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class TagList
+{
+    public  static readonly string Player = "Player";
+}
