@@ -35,7 +35,7 @@ public class Chaingun : ShootableWeapon {
 		autoRefillable =false;
 		
 		if(Utility.itsUpgradeWeaponGame()) {
-			m_upgradeLevel =Utility.getDataSave().getUpgradeLvlPlasmaGun();
+			m_upgradeLevel =Utility.getDataSave().getUpgradeLvlChainGun();
 		}
 		else {
 			m_upgradeLevel = 0;

@@ -2844,6 +2844,7 @@ public class DataSave : MonoBehaviour {
 		e_speed_enabled = PlayerPrefs.GetString( C_SETTINGS.speed );
 		e_tips_enabled = PlayerPrefs.GetString( C_SETTINGS.tips );
 		e_god_godmode_enabled = PlayerPrefs.GetString( C_SETTINGS.godmode );
+		e_unlimitedammo_enabled = PlayerPrefs.GetString( C_SETTINGS.infiniteammo );
 
 		coinMultiplierOnFor = PlayerPrefs.GetInt( C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR );
 		speedOnFor = PlayerPrefs.GetInt( C_UNLOCKS.C_COIN_SPEED_ON_FOR );

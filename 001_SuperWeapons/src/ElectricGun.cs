@@ -36,7 +36,7 @@ public class ElectricGun : ShootableWeapon {
 		autoRefillable =false;
 		
 		if(Utility.itsUpgradeWeaponGame()) {
-			m_upgradeLevel =Utility.getDataSave().getUpgradeLvlPlasmaGun();
+			m_upgradeLevel =Utility.getDataSave().getUpgradeLvlElectricGun();
 		}
 		else {
 			m_upgradeLevel = 0;

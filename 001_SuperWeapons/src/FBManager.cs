@@ -71,7 +71,7 @@ public class FBManager : MonoBehaviour
     /// </summary>
     public  void requestCallback(FBResult fb)
     {
-        string str_rslt =  ((object) fb).ToString();
+        string str_rslt =  fb.Text;
         JObject json = JSON.Parse(str_rslt);
         int length = json["to"].Count;
         if (length > 0)

@@ -24,11 +24,11 @@ public class FlamethrowerAmmo : BaseBullet {
 	}
 
 	private void OnDisable(){
-		CancelInvoke ("toggleCollider");
+		CancelInvoke ("togglecollider");
 	}
 
 	private void OnDestroy(){
-		CancelInvoke ("toggleCollider");
+		CancelInvoke ("togglecollider");
 	}
 	
 	/// <summary>

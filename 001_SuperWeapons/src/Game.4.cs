@@ -254,7 +254,7 @@ public partial class Game : MonoBehaviour {
 			int rnd  = ExtRandom<int>.getRandomNo(80, 100);
 			InvokeRepeating("monstercomingsound", (float)rndBatComingSound, (float)rndBatComingSound);
 			InvokeRepeating("deepgrow", (float)rnd, (float)rnd);
-			InvokeRepeating("addWeaponsToGameRepeat", 50, 50); 
+			InvokeRepeating("addWeaponsToGame", 50, 50); 
 
 			bool retValue = m_dataSave.isSecretweaponUnlocked(); 
 			if(retValue)
@@ -769,10 +769,7 @@ public partial class Game : MonoBehaviour {
 	
 
 
-	/// <summary>
-	/// The handler is named for skeletons but shows the banner for killing 100 enemies.
-	/// </summary>
-	public void A_kill100_skeleton()
+	public void A_kill100_enemies()
 	{
 		// Each handler sets the shared text and icon fields just before calling
 		// showAchievementBlock. If two handlers run before the banner is built, the later one's
@@ -869,7 +866,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	
-	public void A_survive_10_waves_without_hit()
+	public void A_survive_10_nohit()
 	{
 		achievementBlockText	= Constants.C_ACHIEVEMENTS.S_A_10_WAVES_WO_HIT.text;
 		achievementBlockIcon	= Constants.C_ACHIEVEMENTS.S_A_10_WAVES_WO_HIT.iconPath;

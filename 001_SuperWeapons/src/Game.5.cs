@@ -93,6 +93,9 @@ public partial class Game: MonoBehaviour
 		if (Utility.getDataSave ().isAchievementDone (Constants.C_ACHIEVEMENTS.A_kill100_enemies) != "true") {
 			NotificationCenter.DefaultCenter.AddObserver (this, NotificationList.A_kill100_enemies);
 		}
+		if (Utility.getDataSave ().isAchievementDone (Constants.C_ACHIEVEMENTS.A_kill5000_enemies) != "true") {
+			NotificationCenter.DefaultCenter.AddObserver (this, NotificationList.A_kill5000_enemies);
+		}
 		if (Utility.getDataSave ().isAchievementDone (Constants.C_ACHIEVEMENTS.A_survive_10_nohit) != "true") {
 			NotificationCenter.DefaultCenter.AddObserver (this, NotificationList.A_survive_10_nohit);
 		}

@@ -83,11 +83,7 @@ public static class NotificationList {
 	public static readonly string A_equip_all_weapons = "A_equip_all_weapons";
 	public static readonly string A_touch_monster_10 = "A_touch_monster_10";
 	public static readonly string A_survive_30_waves = "A_survive_30_waves";
-	/// <summary>
-	/// The value is "A_survive_10waves", without the underscore the field name has. Refer to the
-	/// field, not a typed literal.
-	/// </summary>
-	public static readonly string A_survive_10_waves = "A_survive_10waves";
+	public static readonly string A_survive_10_waves = "A_survive_10_waves";
 	public static readonly string A_survive_10_nohit = "A_survive_10_nohit";
 	public static readonly string A_kill_30_1min = "A_kill_30_1min";
 	public static readonly string A_kill_50_fence = "A_kill_50_fence";

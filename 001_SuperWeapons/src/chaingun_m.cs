@@ -119,7 +119,7 @@ public class chaingun_m : ShootableWeapon
 
     void OnDestroy()
     {
-        CancelInvoke("weapondestroy");
+        CancelInvoke("weaponmdestroy");
         CancelInvoke("checkforenemies");
 
     }

@@ -111,7 +111,7 @@ public class dataLoader : MonoBehaviour {
         if ( !GameObject.Find("FBManager")  )
         {
             GameObject _fbMgr = Instantiate(m_facebookManager, Vector3.zero , Quaternion.identity ) as GameObject;
-            _fbMgr.name = "fbmanager";
+            _fbMgr.name = "FBManager";
         }
 
         
