@@ -1,0 +1,121 @@
+// Stand-in for the ShepHertz App42 Cloud API SDK for Unity (App42API, ServiceAPI, App42CallBack, App42Exception, App42Log):
+// a plain in-process stand-in, no network. The "server" is the static store in App42Server, kept for the life of the program
+// (EngineLoop.Reset clears it); every answer reaches the caller's App42CallBack on the main thread in the next
+// EngineLoop.AfterUpdate, never from another thread.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using StandIns;
+using com.shephertz.app42.paas.sdk.csharp.game;
+using com.shephertz.app42.paas.sdk.csharp.user;
+using com.shephertz.app42.paas.sdk.csharp.social;
+using com.shephertz.app42.paas.sdk.csharp.log;
+using com.shephertz.app42.paas.sdk.csharp.app42Event;
+using com.shephertz.app42.paas.sdk.csharp.pushNotification;
+
+namespace com.shephertz.app42.paas.sdk.csharp
+{
+	public interface App42CallBack
+	{
+		void OnSuccess(object response);
+		void OnException(Exception ex);
+	}
+
+	public class App42Exception : Exception
+	{
+		readonly int httpErrorCode;
+		readonly int appErrorCode;
+
+		public App42Exception(string detailMessage, int httpErrorCode, int appErrorCode) : base(detailMessage)
+		{
+			this.httpErrorCode = httpErrorCode;
+			this.appErrorCode = appErrorCode;
+		}
+
+		public int GetHttpErrorCode() { return httpErrorCode; }
+		public int GetAppErrorCode() { return appErrorCode; }
+	}
+
+	public class App42Service
+	{
+		// Never set by the stand-in (the game only reads it), so it is null as an unset field of the SDK's is.
+		public string fbAccessToken;
+	}
+
+	public class ServiceAPI
+	{
+		public ServiceAPI(string apiKey, string secretKey)
+		{
+		}
+
+		public ScoreBoardService BuildScoreBoardService() { return new ScoreBoardService(); }
+		public EventService BuildEventService() { return new EventService(); }
+		public UserService BuildUserService() { return new UserService(); }
+		public LogService BuildLogService() { return new LogService(); }
+		public SocialService BuildSocialService() { return new SocialService(); }
+	}
+
+	public class App42API
+	{
+		// The keys would identify the app to the real server; the in-process one serves any app.
+		public static void Initialize(string apiKey, string secretKey)
+		{
+		}
+
+		public static PushNotificationService BuildPushNotificationService() { return new PushNotificationService(); }
+	}
+
+	public class App42Log
+	{
+		static bool debug;
+
+		public static void SetDebug(bool debug) { App42Log.debug = debug; }
+
+		public static void Console(string msg)
+		{
+			if (debug)
+				Debug.Log(msg);
+		}
+	}
+
+	// The server's data and the way it answers.
+	internal static class App42Server
+	{
+		internal class ScoreEntry
+		{
+			internal string userName;
+			internal double value;
+			internal DateTime createdOn;
+		}
+
+		internal static readonly Dictionary<string, User> users = new Dictionary<string, User>();
+		internal static readonly Dictionary<string, List<ScoreEntry>> scores = new Dictionary<string, List<ScoreEntry>>();
+		internal static readonly Dictionary<string, string> facebookIdOfUser = new Dictionary<string, string>();
+		internal static readonly Dictionary<string, string> deviceTokenOfUser = new Dictionary<string, string>();
+		internal static readonly Dictionary<string, List<string>> channelSubscribers = new Dictionary<string, List<string>>();
+
+		static App42Server()
+		{
+			ServiceCallbacks.Resetting += Clear;
+		}
+
+		static void Clear()
+		{
+			users.Clear();
+			scores.Clear();
+			facebookIdOfUser.Clear();
+			deviceTokenOfUser.Clear();
+			channelSubscribers.Clear();
+		}
+
+		internal static void Answer(App42CallBack callBack, object response)
+		{
+			ServiceCallbacks.Later(() => callBack.OnSuccess(response));
+		}
+
+		internal static void Fail(App42CallBack callBack, App42Exception exception)
+		{
+			ServiceCallbacks.Later(() => callBack.OnException(exception));
+		}
+	}
+}
