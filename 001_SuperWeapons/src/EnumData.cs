@@ -36,7 +36,8 @@ public class EnumData : MonoBehaviour {
 		ENEMY,
 		ZOMBIES,
 		SUPER,
-		BOSS
+		BOSS,
+		NORMAL = ENEMY	// a normal challenge wave is written as ENEMY
 	};
 
 	public enum ASSET_LEVEL{

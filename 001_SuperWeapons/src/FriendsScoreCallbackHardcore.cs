@@ -6,10 +6,10 @@ public class FriendsScoreCallbackHardcore : com.shephertz.app42.paas.sdk.csharp.
     public void OnSuccess(object response)
     {
         // Responses of any type other than Game are ignored.
-        if (response is Game)
+        if (response is com.shephertz.app42.paas.sdk.csharp.game.Game)
         {
             String jsonResponse = response.ToString();
-            Game game = (Game)response;
+            com.shephertz.app42.paas.sdk.csharp.game.Game game = (com.shephertz.app42.paas.sdk.csharp.game.Game)response;
 
             if (game != null)
             {

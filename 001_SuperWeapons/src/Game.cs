@@ -243,7 +243,7 @@ public partial class Game : MonoBehaviour {
 	string m_currTheme;
 	private GameObject pauseBtn;
 	
-	Constants _constant;
+	//Constants _constant;
 	EnumData _enumData;
 	DictionaryData _dictionaryData;
 	

@@ -145,7 +145,7 @@ public class LeaderBoard : MonoBehaviour {
 		fbLoginBox.SetActive (false);
 	}
 
-	public void showLeaderBoard(Game _game){
+	public void showLeaderBoard(com.shephertz.app42.paas.sdk.csharp.game.Game _game){
 		int length = _game.GetScoreList().Count;
 		for (int i = 0; i < length; i++) {
 			double value = _game.GetScoreList()[i].GetValue();
@@ -183,7 +183,7 @@ public class LeaderBoard : MonoBehaviour {
 		}
 	}
 	
-	public void showLeaderBoardDataFromFacebook(Game _game){
+	public void showLeaderBoardDataFromFacebook(com.shephertz.app42.paas.sdk.csharp.game.Game _game){
 		int num = _game.GetScoreList ().Count;
 		// At most 10 rows are filled, whatever the service returns.
 		num = Mathf.Clamp (num,0,10);
@@ -236,7 +236,7 @@ public class LeaderBoard : MonoBehaviour {
 		}
 	}
 
-	public void showLeaderBoardData_Global(Game _game){
+	public void showLeaderBoardData_Global(com.shephertz.app42.paas.sdk.csharp.game.Game _game){
 		int num = _game.GetScoreList ().Count;
 		num = Mathf.Clamp (num,0,10);
 		if (__rt) {

@@ -12,7 +12,7 @@ public class LeaderBoardDataCallback : App42CallBack{
 	public void OnSuccess(object response)
 	{
 		Utility.getLeaderboard ().killLoadingBox ();
-		Game temp = (Game)response;
+		com.shephertz.app42.paas.sdk.csharp.game.Game temp = (com.shephertz.app42.paas.sdk.csharp.game.Game)response;
 		Utility.getLeaderboard().showLeaderBoardDataFromFacebook(temp);
 	}
 

@@ -111,7 +111,7 @@ public class player:MonoBehaviour {
 
     
 
-    private Constants m_constant;
+    //private Constants m_constant;
 
     private int playerCurrentPosYIndex = 0;
 

@@ -128,7 +128,7 @@ public class SocialManager : MonoBehaviour {
         return CURRENT_FRIEND_NAME;
     }
 
-    public void setFriendsScores(Game _game , string _gameType) 
+    public void setFriendsScores(com.shephertz.app42.paas.sdk.csharp.game.Game _game , string _gameType) 
     {
     }
 
