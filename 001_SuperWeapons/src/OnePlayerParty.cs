@@ -403,7 +403,7 @@ public class OnePlayerParty : MonoBehaviour
 	private void setCornerWeaponToTrue(GameObject corner)
 	{
 		setCornerWeaponToFalse();
-		RectTransform cornerParent = corner.GetComponent<RectTransform>().parent.GetComponent<RectTransform>();
+		Transform cornerParent = corner.transform.parent;
 		cornerWeapon = cornerParent.GetChild(cornerParent.childCount - 1).gameObject;
 		cornerWeapon.SetActive(true);
 	}

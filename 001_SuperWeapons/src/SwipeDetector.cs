@@ -153,7 +153,7 @@ public class SwipeDetector : MonoBehaviour
 				m_player = p.GetComponent<player>();
 			}
 		}
-		if(m_player && m_player.gameObject.activeInHierarchy && m_player.enabled)
+		if(m_player && m_player.gameObject.activeInHierarchy)
 		{
 			return m_player;
 		}
