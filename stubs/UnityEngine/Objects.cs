@@ -54,7 +54,7 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).m_gameObject : null);
-			if (!IsNull(go)) go.m_transform.root.m_gameObject.m_kept = true;
+			if (!IsNull(go) && go.m_transform.parent == null) go.m_kept = true;
 		}
 
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
