@@ -68,7 +68,12 @@ public static partial class AssetsTable
 		// AchievementManager.Awake).
 		Add(Constants.C_MAIN_MENU.homeCoinsLabel, () => ValueLabel(Constants.C_MAIN_MENU.homeCoinsLabel, "coins"));
 		Add(Constants.C_MAIN_MENU.spinButtonLabel, () => ValueLabel(Constants.C_MAIN_MENU.spinButtonLabel, "spins"));
-		Add(Constants.C_Paths.storeCoinCount, () => ValueLabel(Constants.C_Paths.storeCoinCount, "storecoins"));
+		// The store's count Text is also the one a coin purchase updates (DataSave.reduceCoinsBy_MENU: tag storecoincounttop).
+		Add(Constants.C_Paths.storeCoinCount, () => {
+			GameObject g = ValueLabel(Constants.C_Paths.storeCoinCount, "storecoins");
+			g.transform.GetChild(0).GetChild(0).gameObject.tag = "storecoincounttop";
+			return g;
+		});
 		Add(Constants.C_Paths.achievementsCount, () => ValueLabel(Constants.C_Paths.achievementsCount, "achievementsdone"));
 
 		// Level selector tiles (LevelTile.Awake/init): the tile sprite is what a tap picks, tagged levelTile;

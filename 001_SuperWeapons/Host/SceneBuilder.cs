@@ -202,12 +202,28 @@ public static partial class SceneBuilder
 		new GameObject("gameSettings").AddComponent<GameSettings>();
 	}
 
-	/// <summary>Store: StoreTile and its item list (tag storeitemlist; the items are the store's own).</summary>
+	/// <summary>Store: StoreTile and its item list (tag storeitemlist, a CanvasGroup the message boxes flip). An
+	/// item per priced unlock: its title (child 0), icon (1), price (2: coins, or the money price in cents shown
+	/// in dollars) and the buy button named by the unlock (3), whose click is DataSave.checkForUnlock with the
+	/// item's price.</summary>
 	public static void Store()
 	{
 		MainCamera();
 		GameObject items = Canvas("storeitems");
 		items.tag = "storeitemlist";
+		items.AddComponent<CanvasGroup>();
+		foreach (string key in C_UNLOCKS.unlockList) {
+			if (!C_UNLOCKS.UNLOCK_TO_COST.ContainsKey(key)) {
+				continue;
+			}
+			string unlock = key;
+			int cost = C_UNLOCKS.UNLOCK_TO_COST[key];
+			GameObject item = Ui("item" + key, items);
+			Label(item, "title", key.ToUpper());
+			Ui("icon", item).AddComponent<Image>();
+			Label(item, "price", cost % 10 == 0 ? cost + " COINS" : "$" + (cost / 100f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+			Button(item, unlock, () => Utility.getDataSave().checkForUnlock(unlock, cost));
+		}
 		Place<StoreTile>("store", s => s.storeItems = items);
 	}
 
@@ -279,25 +295,110 @@ public static partial class SceneBuilder
 			l.gameObject.tag = "leaderboard";
 			l.windowCanvas = window;
 		});
+		// Facebook, beside the window: login, which goes on to the invite (FBManager.loginToFacebook_leaderBoard),
+		// and logout.
+		GameObject facebook = Canvas("facebook");
+		Button(facebook, "fblogin", () => FBManager.Instance.loginToFacebook_leaderBoard(Utility.getLeaderboard()));
+		Button(facebook, "fblogout", () => FBManager.Instance.logoutFromFacebook());
 	}
 
-	/// <summary>Spin wheel: the wheel (spinwheel, a Rigidbody2D to turn, a collider to touch), the spin
-	/// count and the cost label (tag coinsspincard).</summary>
+	/// <summary>Spin wheel: the wheel (spinwheel, a Rigidbody2D to turn, a collider to touch), its segments round
+	/// the rim (colliders named by their prize, four of each, side by side), the needle above it (spinneedle on a
+	/// trigger that the rim's segments pass), the spin count and the cost label (tag coinsspincard).</summary>
 	public static void SpinWheel()
 	{
 		MainCamera();
 		GameObject canvas = Canvas("spincanvas");
 		Text spins = Label(canvas, "spincount", string.Empty);
 		Label(canvas, "spincost", string.Empty).gameObject.tag = "coinsspincard";
-		Place<spinwheel>("wheel", w => {
+		spinwheel wheel = Place<spinwheel>("wheel", w => {
 			GameObject g = w.gameObject;
 			Rigidbody2D body = g.AddComponent<Rigidbody2D>();
 			body.gravityScale = 0f;
+			// Slow enough that a wheel under 30 degrees/s still reaches its next segment.
+			body.angularDrag = 0.5f;
 			BoxCollider2D box = g.AddComponent<BoxCollider2D>();
-			box.size = new Vector2(6f, 6f);
+			box.size = new Vector2(4f, 4f);
+			string[] prizes = { "coinmultiplier", "10000coins", "1000coins", "500coins" };
+			for (int i = 0; i < 16; i++) {
+				GameObject segment = new GameObject(prizes[i % prizes.Length]);
+				segment.transform.parent = g.transform;
+				float a = i * Mathf.PI * 2f / 16f;
+				segment.transform.localPosition = new Vector3(2.5f * Mathf.Sin(a), 2.5f * Mathf.Cos(a), 0f);
+				segment.AddComponent<CircleCollider2D>().radius = 0.6f;
+			}
 			w.wheel = g;
 			w.spinCountText = spins;
 		});
+		GameObject pointer = new GameObject("needle");
+		pointer.transform.position = new Vector3(0f, 2.9f, 0f);
+		CircleCollider2D tip = pointer.AddComponent<CircleCollider2D>();
+		tip.radius = 0.2f;
+		tip.isTrigger = true;
+		spinneedle needle = pointer.AddComponent<spinneedle>();
+		needle._spinwheel = wheel;
+		wheel._needle = needle;
+	}
+	#endregion
+
+	#region in play
+	/// <summary>What a game scene holds for the screens' jobs: the in-game store button (the store pauses the
+	/// game), the "more coins" button and the Facebook share button.</summary>
+	static partial void GameSceneExtras(string sceneName, GameObject game)
+	{
+		SceneChallenge.ChallengeExtras(sceneName, game);
+		SceneParty.PartyExtras(sceneName, game);
+		GameObject hud = Canvas("screenshud");
+		Button(hud, "ingamestorebtn", InGameStore);
+		Button(hud, "morecoinsbtn", MoreCoins);
+		// Sharing needs a login first: the login goes on to share (FBManager's reason "sharing").
+		Button(hud, "fbshare", () => {
+			FBManager.Instance.setReasonForLogin("sharing");
+			if (FBManager.Instance.isFbLoginOn()) {
+				FBManager.Instance.shareScoreOnFB();
+			} else {
+				FBManager.Instance.loginToFBFromScratch();
+			}
+		});
+	}
+
+	/// <summary>The in-game store, opened over the paused game: the panel (tag ingamestoreitemlist) with the gold
+	/// balance (the Text a coin purchase updates, tag storecoincounttop), a button per consumable named by its
+	/// unlock (ingamestore.buyFromInGameStore) and the close button (ingamestore.closeInGameStore).</summary>
+	public static void InGameStore()
+	{
+		if (GameObject.FindGameObjectWithTag("ingamestoreitemlist")) {
+			return;
+		}
+		Time.timeScale = 0f;
+		GameObject panel = Canvas("ingamestore");
+		panel.tag = "ingamestoreitemlist";
+		panel.AddComponent<CanvasGroup>();
+		Text coins = Label(panel, "ingamestorecoins", ((int)Unibiller.GetCurrencyBalance("gold")).ToString());
+		coins.gameObject.tag = "storecoincounttop";
+		foreach (string key in new[] { C_UNLOCKS.CCC_COIN_M5X, C_UNLOCKS.CCC_COIN_M10X, C_UNLOCKS.CCC_SPRINT, C_UNLOCKS.CCC_SLOWMO }) {
+			Button b = Button(panel, key, null);
+			b.onClick.AddListener(b.gameObject.AddComponent<ingamestore>().buyFromInGameStore);
+		}
+		Button close = Button(panel, "closestore", null);
+		close.onClick.AddListener(close.gameObject.AddComponent<ingamestore>().closeInGameStore);
+	}
+
+	/// <summary>The "more coins" box over the paused game: its buttons (moreCoinMsg, children of the box they
+	/// close) buy coins, give up, go to the store or share.</summary>
+	public static void MoreCoins()
+	{
+		Time.timeScale = 0f;
+		GameObject box = Canvas("morecoinsbox");
+		Label(box, "morecoinstext", "NOT ENOUGH COINS");
+		Button yes = Button(box, "morecoinsyes", null);
+		yes.onClick.AddListener(yes.gameObject.AddComponent<moreCoinMsg>().MoreCoins_YES);
+		Button no = Button(box, "morecoinsno", null);
+		no.onClick.AddListener(no.gameObject.AddComponent<moreCoinMsg>().MoreCoins_NO);
+		Button store = Button(box, "morecoinsstore", null);
+		store.onClick.AddListener(store.gameObject.AddComponent<moreCoinMsg>().MoreCoins_STORE);
+		Button share = Button(box, "morecoinsshare", null);
+		share.onClick.AddListener(share.gameObject.AddComponent<moreCoinMsg>().FB_SHARE);
 	}
 	#endregion
 

@@ -1137,6 +1137,14 @@ public class DataSave : MonoBehaviour {
                             {
                                 Utility.getDataSave().changeCoinMulIncFor(5);
                             }
+                            else if (unlockable == C_UNLOCKS.CCC_SPRINT)
+                            {
+                                Utility.getDataSave().changeSpeedIncFor(20);
+                            }
+                            else if (unlockable == C_UNLOCKS.CCC_SLOWMO)
+                            {
+                                Utility.getDataSave().changeSlowMoIncFor(20);
+                            }
 							Utility.getDataSave().setUnlockstatusToTrue( code );
 						}
 					}

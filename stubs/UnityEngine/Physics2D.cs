@@ -153,6 +153,7 @@ namespace UnityEngine
 				{
 					Collider2D a = live[i], b = live[j];
 					if (!a.isTrigger && !b.isTrigger) continue;
+					if (GetIgnoreLayerCollision(a.m_gameObject.m_layer, b.m_gameObject.m_layer)) continue;
 					Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
 					if ((ra == null && rb == null) || ReferenceEquals(ra, rb)) continue;
 					if (Overlap(a, b)) now.Add(new Pair { a = a, b = b });
@@ -194,6 +195,18 @@ namespace UnityEngine
 			}
 			Vector2 ha = a.Half, hb = b.Half;
 			return Math.Abs(ca.x - cb.x) < ha.x + hb.x && Math.Abs(ca.y - cb.y) < ha.y + hb.y;
+		}
+
+		// The layer collision matrix (a project setting, kept across scenes): pairs of layers that never meet.
+		static readonly HashSet<int> s_ignoredLayerPairs = new HashSet<int>();
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			int key = Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2);
+			if (ignore) s_ignoredLayerPairs.Add(key); else s_ignoredLayerPairs.Remove(key);
+		}
+		public static bool GetIgnoreLayerCollision(int layer1, int layer2)
+		{
+			return s_ignoredLayerPairs.Contains(Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2));
 		}
 
 		// The nearest collider of the layers in layerMask along the ray (one the ray starts in is hit at distance 0); a ray of

@@ -28,14 +28,18 @@ namespace UnityEngine.Events
 			}
 		}
 		public void RemoveAllListeners() { m_calls.Clear(); }
+		// The editor's wiring of a method without parameters to an event that has one (as UnityEditor.Events.UnityEventTools.
+		// AddVoidPersistentListener does): the event's argument is not passed to it.
+		public void AddVoidPersistentListener(UnityAction call) { Add(call); }
 		protected void Run(object[] args)
 		{
 			foreach (Call c in m_calls.ToArray())
 			{
-				if (c.action != null) c.action.Method.Invoke(c.action.Target, BindingFlags.DoNotWrapExceptions, null, args, null);
-				else if (c.target) c.method.Invoke(c.target, BindingFlags.DoNotWrapExceptions, null, args, null);
+				if (c.action != null) c.action.Method.Invoke(c.action.Target, BindingFlags.DoNotWrapExceptions, null, ArgsFor(c.action.Method, args), null);
+				else if (c.target) c.method.Invoke(c.target, BindingFlags.DoNotWrapExceptions, null, ArgsFor(c.method, args), null);
 			}
 		}
+		static object[] ArgsFor(MethodInfo m, object[] args) { return m.GetParameters().Length == 0 ? null : args; }
 	}
 
 	[Serializable]
