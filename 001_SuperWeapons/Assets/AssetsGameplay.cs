@@ -76,12 +76,6 @@ public static partial class AssetsTable
 		EnemyModel(C_Paths.ZOMBIE_BANDAGE_PREFAB, "enemy");
 		EnemyModel(C_Paths.ZOMBIE_BRAIN_PREFAB, "enemy");
 		EnemyModel(C_Paths.ZOMBIE_GIRL_PREFAB, "enemy");
-		// Bosses: the three tags the bullets know; the later bosses are plain enemies to them.
-		EnemyModel(C_Paths.ENEMY_BOSSL10_PREFAB, C_ENEMY.NAMES.BOSS_L10);
-		EnemyModel(C_Paths.ENEMY_BOSSL20_PREFAB, C_ENEMY.NAMES.BOSS_L20);
-		EnemyModel(C_Paths.ENEMY_BOSSL30_PREFAB, C_ENEMY.NAMES.BOSS_L30);
-		EnemyModel(C_Paths.ENEMY_BOSSL40_PREFAB, "enemy");
-		EnemyModel(C_Paths.ENEMY_BOSSL50_PREFAB, "enemy");
 		// The bat flies by its own script (Bats) toward a sheep.
 		Add(C_Paths.ENEMY_BAT_PREFAB, () => {
 			GameObject g = Prefab(C_Paths.ENEMY_BAT_PREFAB);

@@ -68,12 +68,12 @@ public static partial class AssetsTable
 
 	static void Add(string path, Func<UnityEngine.Object> make)
 	{
-		Entries[path] = make;
+		Entries.Add(path, make);
 	}
 
 	static void AddPool(string prefabName, Func<UnityEngine.Object> make)
 	{
-		Entries[POOL_PREFIX + prefabName] = make;
+		Entries.Add(POOL_PREFIX + prefabName, make);
 	}
 
 	/// <summary>A prefab asset named after the last part of the path.</summary>
