@@ -245,15 +245,17 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
-		internal GameObject(string name, bool asset)
+		internal GameObject(string name, bool asset, bool blank = false)
 		{
 			this.name = name;
 			m_asset = asset;
-			AddRaw(typeof(Transform));
+			m_blank = blank;
+			// A blank object may stand for a UI object, whose transform is a RectTransform.
+			AddRaw(blank ? typeof(RectTransform) : typeof(Transform));
 			if (!asset) EngineLoop.s_objects.Add(this);
 		}
 		// A prefab asset: not part of the scene. Blank assets (and their instances) make children and engine components on first use.
-		public static GameObject NewAsset(string name, bool blank = false) { return new GameObject(name, true) { m_blank = blank }; }
+		public static GameObject NewAsset(string name, bool blank = false) { return new GameObject(name, true, blank); }
 
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { CheckAlive(); return m_transform; } }
@@ -527,7 +529,7 @@ namespace UnityEngine
 		public Transform FindChild(string name) { return Find(name); }
 		Transform BlankChild(string n)
 		{
-			GameObject g = m_gameObject.m_asset ? GameObject.NewAsset(n, true) : new GameObject(n) { m_blank = true };
+			GameObject g = new GameObject(n, m_gameObject.m_asset, true);
 			g.m_layer = m_gameObject.m_layer;
 			g.m_transform.SetParent(this, false);
 			return g.m_transform;
