@@ -1,54 +1,78 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Constants;
 
 /// <summary>Jobs 18-28: achievements, store, settings, spin wheel, weapons, leaderboard, guest, Facebook, push,
-/// banners and messages, through the host's screens.</summary>
+/// banners and messages, from the menu through the screens and the survival runs.</summary>
 public class MenuTests : HostTest
 {
-	string TextOf(string name)
+	// Job 18: an achievement reached in play shows its banner, then shows as done on the Achievements screen.
+	[Fact]
+	public void AnAchievementReachedInPlayShowsItsBannerAndIsDoneOnTheScreen()
 	{
-		GameObject g = host.FindActive(name);
-		Assert.True(g != null, "no active " + name);
-		return g.GetComponent<Text>().text;
-	}
+		SecondStart();
+		// One coin short of the 5000 coins achievement: the first coin of the run reaches it.
+		EarnCoins(4999);
+		StartSurvival();
+		Assert.True(Play(() => PlayerPrefs.GetString(C_ACHIEVEMENTS.A_collect_5000coins) == "true", 40f));
+		Assert.Equal(C_ACHIEVEMENTS.S_A_COLLECT_5000COINS.text, Shown("achievementtext"));
+		Run("wait 2.5");
+		Assert.Null(host.FindActive("achievementtext"));
 
-	/// <summary>Coins as the game adds them (both ledgers: the saved count and the gold balance).</summary>
-	static void EarnCoins(int coins)
-	{
-		Utility.getDataSave().incAndSaveCoins(coins);
+		Run("key escape", "tap home", "wait 1", "tap achievements", "wait 1");
+		Assert.Equal(Color.green, host.FindActive("ach_collect_5000coins").GetComponent<Text>().color);
+		Assert.NotEqual(Color.green, host.FindActive("ach_collect_10000coins").GetComponent<Text>().color);
+		Assert.Equal("1", Shown("achievementsdonevalue"));
+		// A tap shows the description for a while.
+		Run("tap ach_collect_5000coins");
+		Assert.Equal(1f, host.FindActive("ach_collect_5000coinsdescription").GetComponent<Text>().color.a);
 	}
 
 	// Job 19: a coin purchase takes its price off the gold balance and the label, saves the unlock and the
-	// consumable, and says so.
+	// consumable, and says so; the in-game store does the same from play.
 	[Fact]
-	public void StoreCoinPurchaseTakesTheCoinsAndSavesTheUnlock()
+	public void StoreAndInGameStoreCoinPurchasesTakeTheCoinsAndSaveTheUnlock()
 	{
-		Run("wait 2");
-		EarnCoins(1200);
+		SecondStart();
+		EarnCoins(1500);
 		Run("tap store", "wait 1");
-		Assert.Equal("1200", TextOf("storecoinsvalue"));
+		Assert.Equal("1500", Shown("storecoinsvalue"));
+		Run("tap " + C_UNLOCKS.CCC_COIN_M5X, "wait 1");
+		Assert.Equal("Purchase successful.", Shown("message"));
+		Assert.Equal(500m, Unibiller.GetCurrencyBalance("gold"));
+		Assert.Equal("500", Shown("storecoinsvalue"));
+		Assert.Equal("true", PlayerPrefs.GetString(C_UNLOCKS.UU_COIN_MULTIPLIER5X));
+		Assert.Equal(5, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR));
+		Run("tap ok", "key escape", "wait 1");
+
+		StartSurvival();
+		Run("tap ingamestorebtn");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal("500", Shown("ingamestorecoins"));
 		Run("tap " + C_UNLOCKS.CCC_SPRINT, "wait 1");
-		Assert.Equal("Purchase successful.", TextOf("message"));
-		Assert.Equal(700m, Unibiller.GetCurrencyBalance("gold"));
-		Assert.Equal("700", TextOf("storecoinsvalue"));
-		Assert.Equal("true", PlayerPrefs.GetString(C_UNLOCKS.UU_SPRINT));
+		Assert.Equal("Purchase successful.", Shown("message"));
+		Assert.Equal(0m, Unibiller.GetCurrencyBalance("gold"));
+		Assert.Equal("0", Shown("ingamestorecoins"));
 		Assert.Equal(20, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_SPEED_ON_FOR));
-		Run("tap ok", "wait 1");
-		Assert.Null(host.FindActive("storeoknotogglemsgbox"));
+		Run("tap ok", "tap closestore", "wait 1");
+		Assert.Null(host.FindActive("ingamestore"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	// Job 19, rules: too few coins says so, takes nothing, and the list is usable again once the box is closed;
-	// a money item answers unpaid.
+	// an item for money answers unpaid, in the store and in the "more coins" box of play (which then leaves the
+	// player to end the run).
 	[Fact]
-	public void StoreTooFewCoinsAndAMoneyItemUnpaidBuyNothing()
+	public void TooFewCoinsAndAMoneyItemUnpaidBuyNothing()
 	{
-		Run("wait 2");
+		SecondStart();
 		EarnCoins(100);
 		Run("tap store", "wait 1", "tap " + C_UNLOCKS.CCC_COIN_M5X, "wait 1");
-		Assert.Equal("Not Enough Coins", TextOf("message"));
+		Assert.Equal("Not Enough Coins", Shown("message"));
 		CanvasGroup list = GameObject.FindGameObjectWithTag("storeitemlist").GetComponent<CanvasGroup>();
 		Assert.False(list.interactable);
 		Run("tap ok", "wait 1");
@@ -57,46 +81,68 @@ public class MenuTests : HostTest
 		Assert.Equal("false", PlayerPrefs.GetString(C_UNLOCKS.UU_COIN_MULTIPLIER5X));
 
 		Run("tap removeads", "wait 1");
-		Assert.Equal("Purchase Unsuccessful.", TextOf("message"));
+		Assert.Equal("Purchase Unsuccessful.", Shown("message"));
 		Assert.Equal("false", PlayerPrefs.GetString(C_UNLOCKS.UU_REMOVEADS));
+		Run("tap ok", "key escape", "wait 1");
+
+		StartSurvival();
+		Run("tap morecoinsbtn", "tap morecoinsyes", "wait 1");
+		Assert.Equal("Purchase Unsuccessful.", Shown("message"));
 		Assert.Equal(100m, Unibiller.GetCurrencyBalance("gold"));
+		Run("tap ok", "tap morecoinsbtn", "tap morecoinsno", "wait 1");
+		Assert.NotNull(host.FindActive("gameovermenu001"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	// Job 20: a setting is usable once unlocked, saved on leaving and used in the next run; sound and music off
 	// are applied on the screens of the next start.
 	[Fact]
-	public void SettingsAreUsableWhenUnlockedSavedOnLeavingAndUsedNextRun()
+	public void SettingsAreUsableWhenUnlockedSavedOnLeavingAndUsedInTheNextRun()
 	{
-		Run("wait 2", "tap settings", "wait 1");
-		Assert.False(host.FindActive(C_SETTINGS.UNLIMITED_AMMO).GetComponent<Toggle>().interactable);
+		SecondStart();
+		Run("tap settings", "wait 1");
+		Assert.False(host.FindActive(C_SETTINGS.SPEED).GetComponent<Toggle>().interactable);
 		Run("key escape", "wait 1");
-		EarnCoins(10000);
-		Run("tap store", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
-		Run("tap settings", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "tap " + C_SETTINGS.TIPS, "key escape", "wait 1");
-		Assert.Equal("true", PlayerPrefs.GetString(C_SETTINGS.infiniteammo));
+		EarnCoins(500);
+		Run("tap store", "wait 1", "tap " + C_UNLOCKS.CCC_SPRINT, "wait 1", "tap ok", "key escape", "wait 1");
+		Run("tap settings", "wait 1", "tap " + C_SETTINGS.SPEED, "tap " + C_SETTINGS.TIPS, "key escape", "wait 1");
+		Assert.Equal("true", PlayerPrefs.GetString(C_SETTINGS.speed));
 		Assert.Equal("false", PlayerPrefs.GetString(C_SETTINGS.tips));
 		Run("tap soundtoggle", "tap musictoggle");
 
 		Restart();
 		Run("wait 2");
-		Assert.Equal("true", Utility.getDataSave().isUnlimitedAmmoOn());
-		Assert.Equal("false", Utility.getDataSave().isTipsOn());
 		Assert.True(SoundManager.muted);
 		Assert.True(MasterAudio.playlistsPaused);
 		Assert.True(GameObject.FindGameObjectWithTag("musictoggle").GetComponent<Image>().enabled);
+		Assert.Equal("false", Utility.getDataSave().isTipsOn());
+		// The speed-up is on: the run spends one of the 20 bought.
+		StartSurvival();
+		Assert.Equal(19, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_SPEED_ON_FOR));
 	}
 
-	// Job 21: a swipe spins the wheel, the segment under the needle pays its prize, and with no spins left it
-	// says so.
+	// Job 21: a spin card collected in survival adds a spin; on the wheel a swipe spins it, the segment under the
+	// needle pays its prize, and with no spins left it says so.
 	[Fact]
-	public void ASwipeSpinsTheWheelAndItsPrizeLandsInTheGoldBalance()
+	public void ASpinCardFromSurvivalSpinsTheWheelAndThePrizeLandsInTheGoldBalance()
 	{
-		Run("wait 2");
-		Utility.getDataSave().spinCardsIncDec(1);
-		Run("tap spinwheel", "wait 1");
-		Assert.Equal("1", TextOf("spincount"));
+		SecondStart();
+		StartSurvival();
+		GameObject card = null;
+		for (int run = 0; run < 8 && card == null; run++) {
+			WaitFor(() => (card = GameObject.FindGameObjectWithTag("spincard")) != null || host.FindActive("gameovermenu001") != null, 60f);
+			if (card == null) {
+				Run("tap restart", "wait 1");
+			}
+		}
+		Assert.NotNull(card);
+		Run("tap " + card.name);
+		Assert.Equal(1, Utility.getDataSave().getSpinCardsCount());
+
+		Run("key escape", "tap home", "wait 1", "tap spinwheel", "wait 1");
+		Assert.Equal("1", Shown("spincount"));
 		Run("swipe right 200");
-		Assert.Equal("0", TextOf("spincount"));
+		Assert.Equal("0", Shown("spincount"));
 		Assert.True(Find<spinwheel>().GetComponent<Rigidbody2D>().angularVelocity > 600f);
 		Run("wait 15");
 		Assert.Equal(1, Utility.getDataSave().getPrizesWonInSpinCards());
@@ -105,86 +151,247 @@ public class MenuTests : HostTest
 		int multiplier = PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR);
 		Assert.True(multiplier == 0 && (gold == 500 || gold == 1000 || gold == 10000) || multiplier == 5 && gold == 0);
 		Assert.Equal(gold, PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_TOTAL_COIN_COUNT));
-		Assert.Equal("0 spin cards left", TextOf("message"));
+		Assert.Equal("0 spin cards left", Shown("message"));
 		Run("tap ok", "key escape", "wait 1");
-		Assert.Equal(gold.ToString(), TextOf("coinsvalue"));
+		Assert.Equal(gold.ToString(), Shown("coinsvalue"));
 	}
 
-	// Job 22: a tap on a weapon shows its preview; the secret bazooka is locked until bought.
+	// Job 22: a tap on a weapon shows its preview; the secret bazooka says "Locked" until it is bought (paid here
+	// by the test's own call).
 	[Fact]
-	public void WeaponsScreenShowsThePreviewAndTheBazookaIsLocked()
+	public void WeaponsScreenShowsThePreviewAndTheBazookaIsLockedUntilBought()
 	{
-		Run("wait 2", "tap weapons", "wait 1", "tap pistolbig");
+		SecondStart();
+		Run("tap weapons", "wait 1", "tap pistolbig");
 		Assert.NotNull(host.FindActive("pistolbig(Clone)"));
 		Run("tap chaingunbig");
 		Assert.NotNull(host.FindActive("chaingunbig(Clone)"));
 		Assert.Null(host.FindActive("pistolbig(Clone)"));
 		Run("tap bazookabig");
-		Assert.Equal("Locked", TextOf("message"));
+		Assert.Equal("Locked", Shown("message"));
 		Assert.Null(host.FindActive("bazookabig(Clone)"));
+		Run("tap ok", "key escape", "wait 1");
+
+		Unibiller.answerPaid = true;
+		Run("tap store", "wait 1", "tap secretweaponandcheats", "wait 1", "tap ok", "key escape", "wait 1");
+		Run("tap weapons", "wait 1", "tap bazookabig");
+		Assert.NotNull(host.FindActive("bazookabig(Clone)"));
 	}
 
-	// Job 23: the scores sent are ranked best first on their mode's tab; an empty board says so.
+	// Job 23: the score of a run is sent and ranked best first on its mode's tab; an empty board says so.
 	[Fact]
-	public void LeaderboardListsTheScoresSentBestFirstPerTab()
+	public void LeaderboardRanksTheScoreSentAfterARunPerTab()
 	{
-		Run("wait 2");
-		// Other players' best scores on the server, and this player's run.
-		var board = new com.shephertz.app42.paas.sdk.csharp.ServiceAPI("k", "s").BuildScoreBoardService();
-		board.SaveUserScore(C_SOCIAL.APP42_GAME_NAME_SURVIVAL, "rival", 500, new ScoreSavedCallback());
-		Utility.getDataSave().setGameMode(C_GAME_CONSTANTS.MODES.INFINITE);
-		Utility.getSocialManager().SavePlayerScore(800);
-		Run("tap leaderboard", "wait 1");
-		Assert.Equal(Utility.getDataSave().getPlayerGuestUserName(), host.FindActive("row1").transform.GetChild(1).GetComponent<Text>().text);
-		Assert.Equal("800", host.FindActive("row1").transform.GetChild(2).GetComponent<Text>().text);
-		Assert.Equal("rival", host.FindActive("row2").transform.GetChild(1).GetComponent<Text>().text);
+		SecondStart();
+		// Another player's best on the server.
+		new com.shephertz.app42.paas.sdk.csharp.ServiceAPI("key", "secret").BuildScoreBoardService()
+			.SaveUserScore(C_SOCIAL.APP42_GAME_NAME_SURVIVAL, "rival", 1, new ScoreSavedCallback());
+		StartSurvival();
+		Assert.True(Play(() => host.FindActive("gameovermenu001") != null, 90f));
+		int best = PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE");
+		Assert.True(best > 1);
+
+		Run("tap home", "wait 1", "tap leaderboard", "wait 1");
+		Assert.Equal(PlayerPrefs.GetString("USERNAME"), RowText(1, 1));
+		Assert.Equal(best.ToString(), RowText(1, 2));
+		Assert.Equal("rival", RowText(2, 1));
 		Assert.Null(host.FindActive("row3"));
 
 		Run("tap hardcoreleaderboardbtn", "wait 1");
-		Assert.Equal("No records found.", TextOf("message"));
+		Assert.Equal("No records found.", Shown("message"));
 		Assert.Null(host.FindActive("row1"));
+		Assert.Equal(0f, Time.timeScale);
 		Run("tap ok");
 		Assert.Equal(1f, Time.timeScale);
+		Run("tap survivalleaderboardbtn", "wait 1");
+		Assert.Equal(best.ToString(), RowText(1, 2));
 	}
 
-	// Jobs 24 and 26: the guest is created on the server once and named on the menu; push registers it and
-	// subscribes it to the channel.
+	// Job 23, rule: offline, a run's best is saved but not sent.
 	[Fact]
-	public void GuestAccountIsCreatedAndSubscribedToPush()
+	public void OfflineARunsBestIsNotSent()
+	{
+		SecondStart();
+		Application.internetReachability = NetworkReachability.NotReachable;
+		Run("wait 1");
+		StartSurvival();
+		Assert.True(Play(() => host.FindActive("gameovermenu001") != null, 90f));
+		Assert.True(PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE") > 0);
+		Run("tap home", "wait 1", "tap leaderboard", "wait 1");
+		Assert.Equal("No records found.", Shown("message"));
+	}
+
+	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it and subscribes
+	// it to the channel.
+	[Fact]
+	public void TheGuestIsCreatedNamedAndSubscribedToPush()
 	{
 		Run("wait 2");
 		string guest = PlayerPrefs.GetString("USERNAME");
-		Assert.Equal(guest, TextOf("guestname"));
+		Assert.Equal(guest, Shown("guestname"));
 		Assert.Equal("true", PlayerPrefs.GetString("GUESTCREATED"));
 		Assert.Equal(guest + " subscribed to channel androidpush", pushChannelSubCallback.response);
 	}
 
-	// Job 25: login goes on to the invite, which pays 50 coins per friend invited; logout clears the details.
+	// Job 25: login goes on to the invite, which pays 50 coins per friend invited; a share from play logs in and
+	// posts; logout clears the saved details.
 	[Fact]
-	public void FacebookLoginInvitesFriendsForCoinsAndLogoutClears()
+	public void FacebookLoginInvitesFriendsForCoinsSharesAndLogsOut()
 	{
-		Run("wait 2", "tap leaderboard", "wait 1", "tap ok");
+		SecondStart();
+		Run("tap leaderboard", "wait 1", "tap ok");
 		FB.Friends = new List<string> { "friend1", "friend2", "friend3" };
 		Run("tap fblogin", "wait 1");
-		Assert.Equal("Great, you got 150 coins.", TextOf("message"));
+		Assert.Equal("Great, you got 150 coins.", Shown("message"));
 		Assert.Equal(150m, Unibiller.GetCurrencyBalance("gold"));
 		Assert.Equal(FB.UserId, PlayerPrefs.GetString("D_FACEBOOK_USER_ID"));
 		Run("tap ok", "tap fblogout", "wait 1");
 		Assert.False(FB.IsLoggedIn);
 		Assert.Equal(C_SOCIAL.FB_GARBAGE_VALUE, PlayerPrefs.GetString("D_FACEBOOK_USER_ID"));
+
+		Run("key escape", "wait 1");
+		StartSurvival();
+		Run("tap fbshare", "wait 1");
+		Assert.True(FB.IsLoggedIn);
+		Assert.True(Utility.getDataSave().isPlayerTryingToShare());
 	}
 
-	// Job 27: the menu shows a banner, and none once "remove ads" is bought (paid here by the test itself).
+	// Job 27: the menu and the game over show a banner, none once "remove ads" is bought (paid here by the test's
+	// own call).
 	[Fact]
-	public void BannerShowsOnTheMenuUntilAdsAreRemoved()
+	public void BannersShowUntilAdsAreRemoved()
 	{
-		Run("wait 2");
+		SecondStart();
 		Assert.Equal(1, RevMobBanner.showingCount);
+		StartSurvival();
+		Assert.Equal(0, RevMobBanner.showingCount);
+		Assert.True(WaitFor(() => host.FindActive("gameovermenu001") != null, 60f));
+		Assert.Equal(1, RevMobBanner.showingCount);
+		Run("tap home", "wait 1");
+
 		Unibiller.answerPaid = true;
 		Run("tap store", "wait 1", "tap removeads", "wait 1");
-		Assert.Equal("Purchase successful.", TextOf("message"));
+		Assert.Equal("Purchase successful.", Shown("message"));
 		Run("tap ok", "key escape", "wait 1");
 		Assert.Equal("true", PlayerPrefs.GetString(C_UNLOCKS.UU_REMOVEADS));
 		Assert.Equal(0, RevMobBanner.showingCount);
+		StartSurvival();
+		Assert.True(WaitFor(() => host.FindActive("gameovermenu001") != null, 60f));
+		Assert.Equal(0, RevMobBanner.showingCount);
 	}
+
+	// Job 28: a message box shows its text and its button closes it (one at a time: a second call while one is
+	// up shows none); a weapon card picked up in play shows its quick tip when tips are on, and none when off.
+	[Fact]
+	public void MessageBoxesCloseAndQuickTipsShowOnlyWhenTipsAreOn()
+	{
+		SecondStart();
+		Run("tap weapons", "wait 1", "tap bazookabig", "tap bazookabig");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<emergencymsg>());
+		Assert.Equal("Locked", Shown("message"));
+		Run("tap ok", "wait 1");
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType<emergencymsg>());
+		Run("key escape", "wait 1");
+
+		StartSurvival();
+		string weapon = CollectWeaponCard();
+		Assert.Equal("New weapon: " + weapon, Shown("quicktiptext"));
+
+		Run("key escape", "tap home", "wait 1", "tap settings", "wait 1", "tap " + C_SETTINGS.TIPS, "key escape", "wait 1");
+		StartSurvival();
+		CollectWeaponCard();
+		Assert.Null(host.FindActive("quicktiptext"));
+	}
+
+	#region helpers
+	// An empty spot on the right of the screen: a tap there fires.
+	const string FIRE = "tap 1200 700";
+
+	/// <summary>A second start of the game (after a first that made the save), with the survival tutorial done.</summary>
+	void SecondStart()
+	{
+		Run("wait 2");
+		PlayerPrefs.SetString("GLOBAL_TUTORIAL_SURVIVAL", "false");
+		Restart();
+		Run("wait 2");
+	}
+
+	/// <summary>From the menu: survival, the first location, the loading screen's tap.</summary>
+	void StartSurvival()
+	{
+		Run("tap survival", "wait 1", "tap " + C_LOCATION_SELECTOR_SURVIVAL.locationArr[0], "wait 1", "tap 640 360", "wait 1");
+		Assert.Equal(C_SCENE_NAMES.InfiniteMode, Application.loadedLevelName);
+	}
+
+	/// <summary>Coins as the game adds them (both ledgers: the saved count and the gold balance).</summary>
+	static void EarnCoins(int coins)
+	{
+		Utility.getDataSave().incAndSaveCoins(coins);
+	}
+
+	string Shown(string name)
+	{
+		GameObject g = host.FindActive(name);
+		Assert.True(g != null, name + " is not shown");
+		return g.GetComponent<Text>().text;
+	}
+
+	string RowText(int row, int child)
+	{
+		GameObject g = host.FindActive("row" + row);
+		Assert.True(g != null, "row" + row + " is not shown");
+		return g.transform.GetChild(child).GetComponent<Text>().text;
+	}
+
+	/// <summary>Frames until the condition holds (checked every 0.5 s), at most the given seconds.</summary>
+	bool WaitFor(Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += 0.5f) {
+			if (condition()) {
+				return true;
+			}
+			host.Wait(0.5f);
+		}
+		return condition();
+	}
+
+	/// <summary>Plays (again after each game over) until a weapon card falls into sight, and taps it; returns the
+	/// weapon's name.</summary>
+	string CollectWeaponCard()
+	{
+		Transform card = null;
+		for (int run = 0; run < 8 && card == null; run++) {
+			Play(() => (card = UnityEngine.Object.FindObjectsOfType<BasicWeaponCard>().Where(c => c.transform.childCount > 0)
+				.Select(c => c.transform.GetChild(0)).FirstOrDefault(c => Mathf.Abs(c.position.y) < 4.5f)) != null
+				|| host.FindActive("gameovermenu001") != null, 120f);
+			if (card == null) {
+				Run("tap restart", "wait 1");
+			}
+		}
+		Assert.NotNull(card);
+		string name = card.name.Replace("card(Clone)", string.Empty);
+		Run("tap " + card.name);
+		return name;
+	}
+
+	/// <summary>Plays survival until the condition holds: moves to the lane of the nearest enemy and fires.</summary>
+	bool Play(Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += 0.3f) {
+			if (condition()) {
+				return true;
+			}
+			GameObject enemy = GameObject.FindGameObjectsWithTag("enemy").OrderBy(e => e.transform.position.x).FirstOrDefault();
+			GameObject player = GameObject.FindGameObjectWithTag("Player");
+			if (enemy != null && player != null) {
+				float dy = enemy.transform.position.y - player.transform.GetChild(0).position.y;
+				if (Mathf.Abs(dy) > 0.6f) {
+					Run(dy > 0 ? "swipe up 100" : "swipe down 100");
+				}
+			}
+			Run(FIRE, "wait 0.3");
+		}
+		return condition();
+	}
+	#endregion
 }
