@@ -32,6 +32,41 @@ public class MenuTests : HostTest
 		Assert.Equal(1f, host.FindActive("ach_collect_5000coinsdescription").GetComponent<Text>().color.a);
 	}
 
+	// The kill and wave achievements whose notification names once missed their handlers on Game: each counter
+	// reaching its threshold in play shows its own banner.
+	[Fact]
+	public void KillAndWaveAchievementsShowTheirBannersInPlay()
+	{
+		SecondStart();
+		StartSurvival();
+		DataSave ds = Utility.getDataSave();
+		var reached = new (Action count, string text)[] {
+			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_KILL_REQD_1; i++) ds.incrementTotalEnemiesKilled(); }, C_ACHIEVEMENTS.S_A_KILL_100_ENEMIES.text),
+			(() => { for (int i = C_ACHIEVEMENTS.V_A_KILL_REQD_1; i < C_ACHIEVEMENTS.V_A_SERIOUSLY_KILL; i++) ds.incrementTotalEnemiesKilled(); }, C_ACHIEVEMENTS.S_A_KILL_5000_ENEMIES.text),
+			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD10; i++) ds.setWavesSurvived(1); }, C_ACHIEVEMENTS.S_A_SURVIVE_10WAVES.text),
+			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD_NO_HIT; i++) ds.incWavesSurvivedNoHit(1); }, C_ACHIEVEMENTS.S_A_10_WAVES_WO_HIT.text),
+		};
+		foreach (var r in reached) {
+			r.count();
+			Run("wait 0.2");
+			Assert.Equal(r.text, Shown("achievementtext"));
+			Run("wait 2.5");
+		}
+	}
+
+	// The unlimited-ammo setting, once bought and set, is still on after a restart.
+	[Fact]
+	public void UnlimitedAmmoSetStaysOnAfterARestart()
+	{
+		SecondStart();
+		EarnCoins(C_UNLOCKS.UNLOCK_TO_COST[C_SETTINGS.UNLIMITED_AMMO]);
+		Run("tap store", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
+		Run("tap settings", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "key escape", "wait 1");
+		Restart();
+		Run("wait 2");
+		Assert.Equal("true", Utility.getDataSave().isUnlimitedAmmoOn());
+	}
+
 	// Job 19: a coin purchase takes its price off the gold balance and the label, saves the unlock and the
 	// consumable, and says so; the in-game store does the same from play.
 	[Fact]

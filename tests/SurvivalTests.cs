@@ -126,6 +126,8 @@ public class SurvivalTests : HostTest
 			}
 		}
 		Assert.True(ammoTaken > 0, "no ammo card was dropped");
+		// Besides the cards after waves, survival drops one every 50 s.
+		Assert.True(Utility.getGame().IsInvoking("addWeaponsToGame"));
 		Assert.True(card != null, "no weapon card fell");
 
 		// The card is named after its weapon ("chainguncard").
