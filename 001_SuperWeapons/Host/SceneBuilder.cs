@@ -346,8 +346,6 @@ public static partial class SceneBuilder
 	/// game), the "more coins" button and the Facebook share button.</summary>
 	static partial void GameSceneExtras(string sceneName, GameObject game)
 	{
-		SceneChallenge.ChallengeExtras(sceneName, game);
-		SceneParty.PartyExtras(sceneName, game);
 		GameObject hud = Canvas("screenshud");
 		Button(hud, "ingamestorebtn", InGameStore);
 		Button(hud, "morecoinsbtn", MoreCoins);
