@@ -15,10 +15,8 @@ public static partial class AssetsTable
 		Add(C_Paths.HELP_WINDOW, () => {
 			GameObject g = Prefab(C_Paths.HELP_WINDOW);
 			RectOf(g);
-			GameObject panel = Child(g, "helppanel");
-			RectOf(panel);
-			GameObject icons = Child(panel, "weaponicons");
-			RectOf(icons);
+			GameObject panel = UiChild(g, "helppanel");
+			GameObject icons = UiChild(panel, "weaponicons");
 			// The order showHelpWindow reads them in.
 			string[] weapons = {
 				C_WEAPON.SHOOTABLE_WEAPON_NAMES.PLASMAGUN, C_WEAPON.SHOOTABLE_WEAPON_NAMES.ROCKETLAUNCHER,
@@ -26,34 +24,24 @@ public static partial class AssetsTable
 				C_WEAPON.SHOOTABLE_WEAPON_NAMES.BAZOOKA_GUN, C_WEAPON.SHOOTABLE_WEAPON_NAMES.CHAINGUN,
 				C_WEAPON.SHOOTABLE_WEAPON_NAMES.PISTOL, C_WEAPON.SHOOTABLE_WEAPON_NAMES.GRAVITYGUN };
 			foreach (string w in weapons) {
-				GameObject icon = Child(icons, w + "icon");
-				RectOf(icon);
+				GameObject icon = UiChild(icons, w + "icon");
 				icon.AddComponent<Image>().color = new Color(1f, 1f, 1f, 0.3f);
 			}
-			GameObject health = Child(panel, "helphealth");
-			RectOf(health);
+			GameObject health = UiChild(panel, "helphealth");
 			AddText(health, "0");
-			GameObject begin = Child(g, "beginbtn");
-			RectOf(begin);
+			GameObject begin = UiChild(g, "beginbtn");
 			challengehelpwindow close = begin.AddComponent<challengehelpwindow>();
 			begin.AddComponent<Button>().onClick.AddListener(close.destroyChallengeHelpWindow);
 			return g;
 		});
 		// The help button of a challenge (Game.showHelpButton): reopens the help window.
-		Add(C_Paths.HELP_BUTTON, () => {
-			GameObject g = Prefab(C_Paths.HELP_BUTTON);
-			RectOf(g);
-			g.AddComponent<Image>();
-			g.AddComponent<Button>().onClick.AddListener(() => Utility.getGame().helpButtonClicked());
-			return g;
-		});
+		Add(C_Paths.HELP_BUTTON, () => UiButton(C_Paths.HELP_BUTTON, () => Utility.getGame().helpButtonClicked()));
 
 		// The level bar (Game.loadPrefabs): child 0 the label, "LEVEL NO: n" or "BOSS LEVEL".
 		Add(C_Paths.BAR_BACKGROUND_LEVEL_NO_TEXTURE, () => {
 			GameObject g = Prefab(C_Paths.BAR_BACKGROUND_LEVEL_NO_TEXTURE);
 			RectOf(g);
-			GameObject label = Child(g, "levelno");
-			RectOf(label);
+			GameObject label = UiChild(g, "levelno");
 			AddText(label, string.Empty);
 			return g;
 		});
@@ -64,8 +52,7 @@ public static partial class AssetsTable
 			RectOf(g);
 			string[] parts = { "bossbarback", "bossbarfill", "bossbarframe", "bossicon" };
 			foreach (string p in parts) {
-				GameObject c = Child(g, p);
-				RectOf(c);
+				GameObject c = UiChild(g, p);
 				c.AddComponent<Image>();
 			}
 			g.transform.GetChild(1).gameObject.tag = "bosshealthbar";
@@ -109,14 +96,14 @@ public static partial class AssetsTable
 			GameObject g = Prefab("levelcompletemenu");
 			RectOf(g);
 			g.AddComponent<Animator>();
-			AddText(ChaUiChild(g, "levelcompletetitle"), "LEVEL COMPLETE");
-			GameObject coins = ChaUiChild(g, "levelcoins");
+			AddText(UiChild(g, "levelcompletetitle"), "LEVEL COMPLETE");
+			GameObject coins = UiChild(g, "levelcoins");
 			coins.tag = "currentcoins";
 			AddText(coins, "0");
 			for (int i = 1; i <= 3; i++) {
-				ChaUiChild(g, "star" + i).AddComponent<Image>();
+				UiChild(g, "star" + i).AddComponent<Image>();
 			}
-			ChaButton(g, "continuebtn", () => Utility.getGame().continueToNextChallenge());
+			ButtonChild(g, "continuebtn", () => Utility.getGame().continueToNextChallenge());
 			return g;
 		});
 		// The challenge game-over menu (Game.showGameOverChaGUI): an Animator, the coins, the button that
@@ -125,13 +112,13 @@ public static partial class AssetsTable
 			GameObject g = Prefab("gameovermenucha");
 			RectOf(g);
 			g.AddComponent<Animator>();
-			AddText(ChaUiChild(g, "levelfailedtitle"), "LEVEL FAILED");
-			GameObject coins = ChaUiChild(g, "gameovercoins");
+			AddText(UiChild(g, "levelfailedtitle"), "LEVEL FAILED");
+			GameObject coins = UiChild(g, "gameovercoins");
 			coins.tag = "currentcoins";
 			AddText(coins, "0");
-			ChaButton(g, "cancelrestartbtn", () => Utility.getGame().cancelAutoRestartCha());
-			ChaButton(g, "restartbtn", () => Utility.getGame().restartIn2Sec());
-			AddText(ChaUiChild(g, "restartingin"), string.Empty);
+			ButtonChild(g, "cancelrestartbtn", () => Utility.getGame().cancelAutoRestartCha());
+			ButtonChild(g, "restartbtn", () => Utility.getGame().restartIn2Sec());
+			AddText(UiChild(g, "restartingin"), string.Empty);
 			return g;
 		});
 
@@ -146,7 +133,7 @@ public static partial class AssetsTable
 		AddPool("handtuttext", () => {
 			GameObject g = Prefab("handtuttext");
 			RectOf(g);
-			AddText(ChaUiChild(g, "handtext"), string.Empty);
+			AddText(UiChild(g, "handtext"), string.Empty);
 			return g;
 		});
 		AddPool("handarrow", () => SpriteAsset("handarrow"));
@@ -167,19 +154,5 @@ public static partial class AssetsTable
 			AddBox(g, 2f, 3f).isTrigger = true;
 			return g;
 		});
-	}
-
-	static GameObject ChaUiChild(GameObject parent, string name)
-	{
-		GameObject g = Child(parent, name);
-		RectOf(g);
-		return g;
-	}
-
-	static void ChaButton(GameObject parent, string name, UnityEngine.Events.UnityAction onClick)
-	{
-		GameObject g = ChaUiChild(parent, name);
-		g.AddComponent<Image>();
-		g.AddComponent<Button>().onClick.AddListener(onClick);
 	}
 }

@@ -180,8 +180,7 @@ public static partial class AssetsTable
 			GameObject g = Prefab(C_Paths.CURRENT_COIN_COUNT_PREFAB);
 			RectOf(g);
 			// The sign and the value sit in a box (child 0): TwoPlayerPartyUI reads the value as child 1 of child 0.
-			GameObject box = Child(g, "coinbox");
-			RectOf(box);
+			GameObject box = UiChild(g, "coinbox");
 			GameObject sign = Child(box, "coinsign");
 			sign.tag = "coinsign";
 			sign.AddComponent<Image>();
@@ -220,8 +219,7 @@ public static partial class AssetsTable
 		Add(C_Paths.RESUME_COUNTDOWN, () => {
 			GameObject g = Prefab(C_Paths.RESUME_COUNTDOWN);
 			RectOf(g);
-			GameObject number = Child(g, "countdown");
-			RectOf(number);
+			GameObject number = UiChild(g, "countdown");
 			number.AddComponent<tk2dTextMesh>().text = "3";
 			return g;
 		});
@@ -229,8 +227,7 @@ public static partial class AssetsTable
 		Add(C_Paths.hardcoremodenotice, () => {
 			GameObject g = Prefab(C_Paths.hardcoremodenotice);
 			RectOf(g);
-			GameObject panel = Child(g, "noticepanel");
-			RectOf(panel);
+			GameObject panel = UiChild(g, "noticepanel");
 			AddText(Child(panel, "noticetext"), "HARDCORE: one weapon, no weapon drops, no healing. Coins are multiplied.");
 			GameObject close = ButtonChild(panel, "closenotice", null);
 			hardcorenoticeclosebtn closer = close.AddComponent<hardcorenoticeclosebtn>();
@@ -316,8 +313,7 @@ public static partial class AssetsTable
 		AddPool("quicktip", () => {
 			GameObject g = Prefab("quicktip");
 			RectOf(g);
-			GameObject box = Child(g, "quicktipbox");
-			RectOf(box);
+			GameObject box = UiChild(g, "quicktipbox");
 			AddText(Child(box, "quicktiptext"), string.Empty);
 			return g;
 		});
@@ -398,8 +394,7 @@ public static partial class AssetsTable
 	/// <summary>A UI button child (RectTransform, Image, Button) whose click calls onClick (null: none yet).</summary>
 	static GameObject ButtonChild(GameObject parent, string name, UnityEngine.Events.UnityAction onClick)
 	{
-		GameObject b = Child(parent, name);
-		RectOf(b);
+		GameObject b = UiChild(parent, name);
 		b.AddComponent<Image>();
 		Button button = b.AddComponent<Button>();
 		if (onClick != null) {

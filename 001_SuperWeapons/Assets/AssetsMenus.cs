@@ -100,8 +100,7 @@ public static partial class AssetsTable
 				GameObject g = Prefab(path);
 				RectOf(g);
 				g.AddComponent<Animator>();
-				GameObject image = Child(g, Constants.C_LOCATION_SELECTOR_SURVIVAL.locationArr[n]);
-				RectOf(image);
+				GameObject image = UiChild(g, Constants.C_LOCATION_SELECTOR_SURVIVAL.locationArr[n]);
 				image.tag = "locationtile";
 				image.AddComponent<SpriteRenderer>();
 				AddBox(image, 4f, 4f);
@@ -115,10 +114,8 @@ public static partial class AssetsTable
 	{
 		GameObject g = Prefab(path);
 		RectOf(g);
-		GameObject box = Child(g, name + "box");
-		RectOf(box);
-		GameObject value = Child(box, name + "value");
-		RectOf(value);
+		GameObject box = UiChild(g, name + "box");
+		GameObject value = UiChild(box, name + "value");
 		AddText(value, "0");
 		return g;
 	}

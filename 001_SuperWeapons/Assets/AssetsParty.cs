@@ -46,14 +46,14 @@ public static partial class AssetsTable
 			int[] counts = { 1, 3, 5 };
 			for (int i = 0; i < names.Length; i++) {
 				int n = counts[i];
-				GameObject b = Ui(g, names[i]);
+				GameObject b = UiChild(g, names[i]);
 				b.AddComponent<Image>();
 				b.AddComponent<Button>().onClick.AddListener(() => {
 					Game game = Utility.getGame();
 					game.initPartyMode((PARTY_MODE_TYPES)n);
 					game.initMultiplayerMode((MULTIPLAYER_TYPES)n);
 				});
-				Ui(b, "label").AddComponent<Text>().text = n.ToString();
+				UiChild(b, "label").AddComponent<Text>().text = n.ToString();
 			}
 			return g;
 		});
@@ -71,7 +71,7 @@ public static partial class AssetsTable
 		Add("prefabs/bars/timehud", () => {
 			GameObject g = Prefab("prefabs/bars/timehud");
 			RectOf(g);
-			GameObject t = Ui(g, "timeleft");
+			GameObject t = UiChild(g, "timeleft");
 			t.tag = "timeleft";
 			t.AddComponent<Text>();
 			return g;
@@ -79,10 +79,10 @@ public static partial class AssetsTable
 		Add("prefabs/bars/scorehud", () => {
 			GameObject g = Prefab("prefabs/bars/scorehud");
 			RectOf(g);
-			GameObject p1 = Ui(g, "player1score");
+			GameObject p1 = UiChild(g, "player1score");
 			p1.tag = "player1score_party";
 			p1.AddComponent<Text>().text = "0";
-			GameObject p2 = Ui(g, "player2score");
+			GameObject p2 = UiChild(g, "player2score");
 			p2.tag = "player2score_party";
 			p2.AddComponent<Text>().text = "0";
 			return g;
@@ -99,13 +99,13 @@ public static partial class AssetsTable
 			RectOf(g);
 			g.tag = "partyoverresults";
 			g.AddComponent<Animator>();
-			Ui(g, "title").AddComponent<Text>().text = "RESULTS";
-			GameObject scores = Ui(g, "scores");
+			UiChild(g, "title").AddComponent<Text>().text = "RESULTS";
+			GameObject scores = UiChild(g, "scores");
 			for (int i = 0; i < 10; i++) {
-				GameObject slot = Ui(scores, "p" + (i % 2 + 1) + "round" + (i / 2 + 1));
-				Ui(slot, "points").AddComponent<Text>().text = "0";
+				GameObject slot = UiChild(scores, "p" + (i % 2 + 1) + "round" + (i / 2 + 1));
+				UiChild(slot, "points").AddComponent<Text>().text = "0";
 			}
-			GameObject winner = Ui(scores, "winner");
+			GameObject winner = UiChild(scores, "winner");
 			winner.tag = "partywinner";
 			winner.AddComponent<Text>();
 			return g;
@@ -131,27 +131,20 @@ public static partial class AssetsTable
 		});
 	});
 
-	static GameObject Ui(GameObject parent, string name)
-	{
-		GameObject g = Child(parent, name);
-		RectOf(g);
-		return g;
-	}
-
 	static GameObject Selector(string path, string[] cards, Action<Toggle> wireToggle, Action<Button> wireOk)
 	{
 		GameObject g = Prefab(path);
 		RectOf(g);
-		GameObject list = Ui(g, "cards");
+		GameObject list = UiChild(g, "cards");
 		foreach (string card in cards) {
-			wireToggle(Ui(list, card).AddComponent<Toggle>());
+			wireToggle(UiChild(list, card).AddComponent<Toggle>());
 		}
-		Button ok = Ui(list, "ok").AddComponent<Button>();
+		Button ok = UiChild(list, "ok").AddComponent<Button>();
 		ok.gameObject.AddComponent<Image>();
 		ok.interactable = false;
 		wireOk(ok);
-		GameObject count = Ui(g, "selected");
-		Ui(count, "count").AddComponent<Text>().text = "0";
+		GameObject count = UiChild(g, "selected");
+		UiChild(count, "count").AddComponent<Text>().text = "0";
 		return g;
 	}
 
@@ -162,13 +155,13 @@ public static partial class AssetsTable
 		GameObject g = Prefab(PARTY_CARDS_FOLDER + name);
 		RectOf(g);
 		g.tag = tag;
-		Ui(g, "icon").AddComponent<Image>();
-		GameObject card = Ui(g, "card");
+		UiChild(g, "icon").AddComponent<Image>();
+		GameObject card = UiChild(g, "card");
 		card.tag = name;
 		card.AddComponent<Image>().fillAmount = 0f;
 		card.AddComponent<PartyModeCard>();
 		AddBox(card, 1.2f, 1.2f);
-		Ui(g, "armed").SetActive(false);
+		UiChild(g, "armed").SetActive(false);
 		return g;
 	}
 
@@ -176,8 +169,8 @@ public static partial class AssetsTable
 	{
 		GameObject g = Prefab(path);
 		RectOf(g);
-		Ui(g, "background").AddComponent<Image>();
-		Ui(g, "message").AddComponent<Text>();
+		UiChild(g, "background").AddComponent<Image>();
+		UiChild(g, "message").AddComponent<Text>();
 		return g;
 	}
 
@@ -187,9 +180,9 @@ public static partial class AssetsTable
 		g.AddComponent<SpriteRenderer>();
 		AddBox(g, 1f, 1f).isTrigger = true;
 		Child(g, "muzzle").transform.localPosition = new Vector3(0.6f, 0f, 0f);
-		GameObject bar = Ui(g, barName);
+		GameObject bar = UiChild(g, barName);
 		bar.AddComponent<weaponbar_mp>();
-		Ui(bar, "fill").AddComponent<Image>();
+		UiChild(bar, "fill").AddComponent<Image>();
 		return g;
 	}
 }

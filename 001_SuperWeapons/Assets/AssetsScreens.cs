@@ -20,13 +20,10 @@ public static partial class AssetsTable
 		AddPool("acheivementbargameplay", () => {
 			GameObject g = Prefab("acheivementbargameplay");
 			RectOf(g);
-			GameObject canvas = Child(g, "achievementcanvas");
-			RectOf(canvas);
-			GameObject text = Child(canvas, "achievementtext");
-			RectOf(text);
+			GameObject canvas = UiChild(g, "achievementcanvas");
+			GameObject text = UiChild(canvas, "achievementtext");
 			AddText(text, string.Empty);
-			GameObject icon = Child(canvas, "achievementicon");
-			RectOf(icon);
+			GameObject icon = UiChild(canvas, "achievementicon");
 			icon.AddComponent<Image>();
 			return g;
 		});
@@ -36,18 +33,12 @@ public static partial class AssetsTable
 	{
 		GameObject g = Prefab(path);
 		RectOf(g);
-		GameObject panel = Child(g, "panel");
-		RectOf(panel);
-		GameObject message = Child(panel, "message");
-		RectOf(message);
+		GameObject panel = UiChild(g, "panel");
+		GameObject message = UiChild(panel, "message");
 		AddText(message, string.Empty);
-		GameObject ok = Child(panel, "ok");
-		RectOf(ok);
-		ok.AddComponent<Image>();
-		Button button = ok.AddComponent<Button>();
-		button.onClick.AddListener(handler(ok.AddComponent<emergencymsg>()));
-		GameObject label = Child(ok, "label");
-		RectOf(label);
+		GameObject ok = ButtonChild(panel, "ok", null);
+		ok.GetComponent<Button>().onClick.AddListener(handler(ok.AddComponent<emergencymsg>()));
+		GameObject label = UiChild(ok, "label");
 		AddText(label, "OK");
 		return g;
 	}

@@ -96,6 +96,14 @@ public static partial class AssetsTable
 		return g;
 	}
 
+	/// <summary>A UI child: a child object with a RectTransform.</summary>
+	static GameObject UiChild(GameObject parent, string name)
+	{
+		GameObject g = Child(parent, name);
+		RectOf(g);
+		return g;
+	}
+
 	static Text AddText(GameObject g, string text)
 	{
 		Text t = g.AddComponent<Text>();
