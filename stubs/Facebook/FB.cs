@@ -109,35 +109,23 @@ public static class FB
 	public static void AppRequest(string message, string actionType, string objectId, string[] to, string data = "", string title = "", FacebookDelegate callback = null)
 	{
 		string[] recipients = to ?? Friends.ToArray();
-		ServiceCallbacks.Later(() =>
-		{
-			FBResult result;
-			if (!IsLoggedIn)
-				result = new FBResult(null, "The user is not logged in.");
-			else
-			{
-				requestsSent++;
-				result = new FBResult(JsonSerializer.Serialize(new Dictionary<string, object> {
-					{ "request", "local-request-" + requestsSent }, { "to", recipients } }));
-			}
-			if (callback != null)
-				callback(result);
-		});
+		AnswerSignedIn(callback, () => new Dictionary<string, object> {
+			{ "request", "local-request-" + ++requestsSent }, { "to", recipients } });
 	}
 
 	public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "", Dictionary<string, string[]> properties = null, FacebookDelegate callback = null)
 	{
+		AnswerSignedIn(callback, () => new Dictionary<string, object> {
+			{ "id", UserId + "_local-post-" + ++requestsSent } });
+	}
+
+	// In the next frame: the answer made for a signed-in user, or an error when nobody is signed in.
+	static void AnswerSignedIn(FacebookDelegate callback, System.Func<Dictionary<string, object>> answer)
+	{
 		ServiceCallbacks.Later(() =>
 		{
-			FBResult result;
-			if (!IsLoggedIn)
-				result = new FBResult(null, "The user is not logged in.");
-			else
-			{
-				requestsSent++;
-				result = new FBResult(JsonSerializer.Serialize(new Dictionary<string, object> {
-					{ "id", UserId + "_local-post-" + requestsSent } }));
-			}
+			FBResult result = IsLoggedIn ? new FBResult(JsonSerializer.Serialize(answer()))
+				: new FBResult(null, "The user is not logged in.");
 			if (callback != null)
 				callback(result);
 		});
