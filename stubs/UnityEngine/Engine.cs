@@ -52,6 +52,7 @@ namespace UnityEngine
 			CallAll("LateUpdate");
 			RunDestroys();
 			if (s_pendingLevel != null) LoadLevelNow();
+			PlayerPrefs.Flush();
 		}
 
 		// A fresh start: every scene object gone (no messages), schedules cleared, Time/Input/Application/Resources reset.
@@ -411,14 +412,18 @@ namespace UnityEngine
 		internal static string OneLine(string s) { return s == null ? "" : s.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' '); }
 	}
 
-	// Values kept in DataFolder/playerprefs.txt (loaded on first use after DataFolder is set, written on every change).
+	// Values kept in DataFolder/playerprefs.txt (loaded on first use after DataFolder is set; written by Save, and at the end
+	// of a frame or a reset when something changed, as the device keeps them when the game closes).
 	public static class PlayerPrefs
 	{
 		public static string DataFolder;
 		static Dictionary<string, object> s_values;
 		static string s_loadedFrom;
 
-		internal static void Forget() { s_values = null; }
+		static bool s_changed;
+
+		internal static void Forget() { Flush(); s_values = null; }
+		internal static void Flush() { if (s_changed) Save(); }
 
 		static Dictionary<string, object> Values
 		{
@@ -462,13 +467,14 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void SetInt(string key, int value) { Values[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
-		public static void SetString(string key, string value) { Values[key] = value ?? ""; Save(); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static void SetInt(string key, int value) { Values[key] = value; s_changed = true; }
+		public static void SetFloat(string key, float value) { Values[key] = value; s_changed = true; }
+		public static void SetString(string key, string value) { Values[key] = value ?? ""; s_changed = true; }
+		public static void DeleteKey(string key) { Values.Remove(key); s_changed = true; }
+		public static void DeleteAll() { Values.Clear(); s_changed = true; }
 		public static void Save()
 		{
+			s_changed = false;
 			string file = FilePath;
 			if (file == null) return;
 			var b = new StringBuilder();
