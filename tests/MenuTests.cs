@@ -32,10 +32,10 @@ public class MenuTests : HostTest
 		Assert.Equal(1f, host.FindActive("ach_collect_5000coinsdescription").GetComponent<Text>().color.a);
 	}
 
-	// The kill and wave achievements whose notification names once missed their handlers on Game: each counter
-	// reaching its threshold in play shows its own banner.
+	// The kill, wave and run-coin achievements whose notifications once missed their handlers on Game: each
+	// counter reaching its threshold in play shows its own banner.
 	[Fact]
-	public void KillAndWaveAchievementsShowTheirBannersInPlay()
+	public void KillWaveAndRunCoinAchievementsShowTheirBannersInPlay()
 	{
 		SecondStart();
 		StartSurvival();
@@ -45,6 +45,7 @@ public class MenuTests : HostTest
 			(() => { for (int i = C_ACHIEVEMENTS.V_A_KILL_REQD_1; i < C_ACHIEVEMENTS.V_A_SERIOUSLY_KILL; i++) ds.incrementTotalEnemiesKilled(); }, C_ACHIEVEMENTS.S_A_KILL_5000_ENEMIES.text),
 			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD10; i++) ds.setWavesSurvived(1); }, C_ACHIEVEMENTS.S_A_SURVIVE_10WAVES.text),
 			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD_NO_HIT; i++) ds.incWavesSurvivedNoHit(1); }, C_ACHIEVEMENTS.S_A_10_WAVES_WO_HIT.text),
+			(() => ds.incNoOfCoinsCollected(C_ACHIEVEMENTS.V_A_COLLECT_REQD_COINS1000), C_ACHIEVEMENTS.S_A_COLLECT_LOCAL_1000COINS.text),
 		};
 		foreach (var r in reached) {
 			r.count();
@@ -99,8 +100,8 @@ public class MenuTests : HostTest
 	}
 
 	// Job 19, rules: too few coins says so, takes nothing, and the list is usable again once the box is closed;
-	// an item for money answers unpaid, in the store and in the "more coins" box of play (which then leaves the
-	// player to end the run).
+	// an item for money answers unpaid, in the store and in the "more coins" box of play (which then ends the
+	// run).
 	[Fact]
 	public void TooFewCoinsAndAMoneyItemUnpaidBuyNothing()
 	{
@@ -124,9 +125,9 @@ public class MenuTests : HostTest
 		Run("tap morecoinsbtn", "tap morecoinsyes", "wait 1");
 		Assert.Equal("Purchase Unsuccessful.", Shown("message"));
 		Assert.Equal(100m, Unibiller.GetCurrencyBalance("gold"));
-		Run("tap ok", "tap morecoinsbtn", "tap morecoinsno", "wait 1");
 		Assert.NotNull(host.FindActive("gameovermenu001"));
 		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Utility.getDataSave().isWaitingForCoins_DIRECT());
 	}
 
 	// Job 20: a setting is usable once unlocked, saved on leaving and used in the next run; sound and music off

@@ -66,6 +66,17 @@ public class SurvivalTests : HostTest
 		Assert.Null(host.FindActive("gameovermenu001"));
 	}
 
+	// Practice skeletons still walking when wave 1 comes are not handed the wave's skeletons.
+	[Fact]
+	public void PracticeSkeletonsLeftAliveKeepOneModelWhenTheWaveComes()
+	{
+		Run("wait 2", "tap survival", "wait 1", "tap " + C_LOCATION_SELECTOR_SURVIVAL.locationArr[0], "wait 1", "tap 640 360", "wait 25");
+		Assert.NotNull(Object.FindObjectOfType<Wave>());
+		SimpleMovingEnemy[] practice = Object.FindObjectsOfType<SimpleMovingEnemy>().Where(e => e.name == "TutMonster").ToArray();
+		Assert.NotEmpty(practice);
+		Assert.All(practice, e => Assert.Equal(1, e.transform.childCount));
+	}
+
 	[Fact]
 	public void SwipesStepAndJumpLanesAndWithTouchControlsATapOnTheLeftMovesThePlayer()
 	{
@@ -258,7 +269,9 @@ public class SurvivalTests : HostTest
 	[Fact]
 	public void HardcoreRunsWithTheChosenWeaponAloneMultipliesCoinsAndEndsWhenAmmoRunsOut()
 	{
-		Run("wait 2", "tap hardcore", "wait 1", "tap 640 360", "wait 1");
+		Run("wait 2", "tap hardcore", "wait 1");
+		Assert.Contains(Shown("tip1"), C_TIPS.hardcoreTips);
+		Run("tap 640 360", "wait 1");
 		Assert.Equal(C_SCENE_NAMES.HARCORE, Application.loadedLevelName);
 		Assert.NotNull(host.FindActive("weaponselectmenu001"));
 		Assert.Null(GameObject.FindGameObjectWithTag("Player"));
@@ -291,6 +304,8 @@ public class SurvivalTests : HostTest
 		Assert.Equal(0f, gun.getAmmoCount());
 		Assert.NotNull(host.FindActive("outofammo"));
 		Assert.NotNull(host.FindActive("gameovermenu001"));
+		Assert.Equal(score.ToString(), Shown("score"));
+		Assert.Equal(score.ToString(), Shown("best"));
 		Assert.Equal(score, PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE_HARDCORE"));
 		Assert.Equal(0, PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE"));
 	}

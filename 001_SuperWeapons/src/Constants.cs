@@ -72,8 +72,8 @@ namespace Constants
 		public static readonly float PLAYER_MAX_Y							= 8f;
 		public static readonly float UI_Z_VALUE								= -1f;	// chosen
 		// Placeholders: no published page or picture.
-		public static readonly string GALBEREL_LINK							= "http://www.example.com/bangbangmonsters";
-		public static readonly string ANDROID_FACEBOOK_SHARE_PIC			= "http://www.example.com/bangbangmonsters/share.png";
+		public static readonly string GALBEREL_LINK							= "http://www.example.com/game";
+		public static readonly string ANDROID_FACEBOOK_SHARE_PIC			= "http://www.example.com/game/share.png";
 	}
 
 	public static class C_GAMEPLAY_UI
@@ -710,8 +710,6 @@ namespace Constants
 
 	public static class C_TIPS
 	{
-		// transitionscene shows 4 tips; the challenge, hardcore and party screens index this list
-		// with their own list's length, so it is the longest.
 		public static readonly string[] infiniteTips = new string[] {
 			"Keep the monsters away from the sheep.",
 			"Swap weapons when one runs out of ammo.",
@@ -936,6 +934,11 @@ namespace Constants
 		{
 			public static readonly string text		= "Collected 5000 coins!";
 			public static readonly string iconPath	= "textures/achievements/collect5000coins";
+		}
+		public static class S_A_COLLECT_LOCAL_1000COINS
+		{
+			public static readonly string text		= "Collected 1000 coins in one run!";
+			public static readonly string iconPath	= "textures/achievements/collectlocal1000coins";
 		}
 		public static class S_A_COLLECT_10000COINS
 		{

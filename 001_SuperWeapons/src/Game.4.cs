@@ -438,6 +438,7 @@ public partial class Game : MonoBehaviour {
 
 		float ycor = getLaneByLaneNo(tmplaneloc).GetWorldYCoord();
 		obj.createSkeletonTut(new Vector3(instPos.x/3, ycor, 0.0f));
+		obj.removeObserverForCreatingIt();
 		
 		tut_step2_enemiesKilled ++;
 		// The next call is scheduled before the end check, so CancelInvoke below is what stops the
@@ -825,6 +826,13 @@ public partial class Game : MonoBehaviour {
 	{
 		achievementBlockText	= Constants.C_ACHIEVEMENTS.S_A_COLLECT_5000COINS.text;
 		achievementBlockIcon	= Constants.C_ACHIEVEMENTS.S_A_COLLECT_5000COINS.iconPath;
+		
+		showAchievementBlock();
+	}
+	public void A_collect_local_1000coins()
+	{
+		achievementBlockText	= Constants.C_ACHIEVEMENTS.S_A_COLLECT_LOCAL_1000COINS.text;
+		achievementBlockIcon	= Constants.C_ACHIEVEMENTS.S_A_COLLECT_LOCAL_1000COINS.iconPath;
 		
 		showAchievementBlock();
 	}

@@ -527,6 +527,7 @@ public partial class Game: MonoBehaviour
 			// initializeLane.
 			float y = getLaneByLaneNo (laneNo).GetWorldYCoord ();
 			_simpleMovingEnemy.createSkeletonTut (new Vector3 (instPos.x / 3, y, 0));	
+			_simpleMovingEnemy.removeObserverForCreatingIt ();
 
 			_simpleMovingEnemy.setIsTutMonster (true);
 			// The timer hands this enemy back as the argument for FukingMonsterProgress.

@@ -857,10 +857,11 @@ if(firstWave)
 						{
 
 
-							string score=m_dataSave.getCurrentHighScore().ToString();
+							bool hard=m_mode==Constants.C_GAME_CONSTANTS.MODES.HARCORE;
+							string score=(hard ? m_dataSave.getCurrentHighScore_HARDCORE() : m_dataSave.getCurrentHighScore()).ToString();
 							string coins=m_dataSave.getCurrentCoinCount().ToString();
 					
-							string highscore=m_dataSave.getHighScore().ToString();
+							string highscore=(hard ? m_dataSave.getHighScore_HARDCORE() : m_dataSave.getHighScore()).ToString();
 						 
 							__currentScoreObj.GetComponent<Text>().text=score;
 							__currentCoinsObj.GetComponent<Text>().text=coins;

@@ -138,10 +138,22 @@ public class StorePurchase : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// A run frozen for a direct coin purchase (moreCoinMsg.MoreCoins_YES) ends as if the player had
+	/// said no.
+	/// </summary>
 	void onPurchaseFailed( PurchasableItem item )
 	{
 		Debug.Log( "purchase failed: " + item.Id );
-		Utility.getDataSave().showStoreNoToggleMsgBox( "Purchase Unsuccessful." );
+		DataSave ds = Utility.getDataSave();
+		ds.showStoreNoToggleMsgBox( "Purchase Unsuccessful." );
+		if( ds.isWaitingForCoins_DIRECT() )
+		{
+			ds.setWaitingForCoinsToResumeGame( false );
+			ds.setDirectWaitingCoinsToResumeGame( false );
+			Time.timeScale = 1;
+			Utility.getGame().gameOver();
+		}
 	}
 
 	//restored items arrive through onPurchased before this

@@ -86,9 +86,7 @@ public class transitionscene : MonoBehaviour {
         int[] _shuffledTips = RandomIntArrayShuffle.RandomizeInts(tips_total.ToArray());
       
         for (int i = 1; i < 5; i++) {
-            // The count comes from the challenge list but the text is read from the infinite list,
-            // so the infinite list must be at least that long.
-            string te = Constants.C_TIPS.infiniteTips[_shuffledTips[i - 1]];
+            string te = Constants.C_TIPS.challengeTips[_shuffledTips[i - 1]];
         tips.GetComponent<RectTransform>().GetChild(i).GetComponent<Text>().text = te ;
         }
         objective.GetComponent<Text>().text = "Protect the sheeps from monsters.";
@@ -105,7 +103,7 @@ public class transitionscene : MonoBehaviour {
         int[] _shuffledTips = RandomIntArrayShuffle.RandomizeInts(tips_total.ToArray());
       
         for (int i = 1; i < 5; i++) {
-            string te = Constants.C_TIPS.infiniteTips[_shuffledTips[i - 1]];
+            string te = Constants.C_TIPS.hardcoreTips[_shuffledTips[i - 1]];
           tips.GetComponent<RectTransform>().GetChild(i).GetComponent<Text>().text = te ;
         }
         objective.GetComponent<Text>().text = "Protect the sheeps from monsters.";
@@ -122,7 +120,7 @@ public class transitionscene : MonoBehaviour {
         int[] _shuffledTips = RandomIntArrayShuffle.RandomizeInts(tips_total.ToArray());
 
         for (int i = 1; i < 5; i++) {
-            string te = Constants.C_TIPS.infiniteTips[_shuffledTips[i - 1]];
+            string te = Constants.C_TIPS.partyTips[_shuffledTips[i - 1]];
            tips.GetComponent<RectTransform>().GetChild(i).GetComponent<Text>().text = te ;
         }
         objective.GetComponent<Text>().text = "Protect the sheeps from monsters.";
