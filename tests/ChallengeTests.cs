@@ -146,16 +146,20 @@ public class ChallengeTests : HostTest
 		Assert.Equal(SceneBuilder.LEVEL_SELECTOR, Application.loadedLevelName);
 	}
 
+	// Level 41 sends a bat: it flies to a sheep and carries it off, and the level won gives 2 stars.
 	[Fact]
-	public void SheepLostLowerTheStars()
+	public void ABatTakesASheepAndTheLevelWonGivesTwoStars()
 	{
-		TutorialAlreadySeen();
-		Run("tap challenge", "wait 1", "tap levelTile1", "wait 1", "tap 640 360", "wait 1", "tap beginbtn");
-		// What the sheep's own code (not in the tree) tells DataSave when an enemy gets one.
-		Utility.getDataSave().incSheepKilled();
-		Utility.getDataSave().incSheepKilled();
-		Assert.True(PlayUntil(() => host.FindActive("levelcompletemenu001") != null, 60f));
-		Assert.Equal(2, PlayerPrefs.GetInt("C_level1Stars"));
+		OpenLevels(41);
+		// Unlimited ammo, bought with coins and set, as a player would for this level.
+		Utility.getDataSave().incAndSaveCoins(Constants.C_UNLOCKS.UNLOCK_TO_COST[Constants.C_SETTINGS.UNLIMITED_AMMO]);
+		Run("tap store", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
+		Run("tap settings", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "key escape", "wait 1");
+		Run("tap challenge", "wait 1", "tap levelTile41", "wait 1", "tap 640 360", "wait 1", "tap beginbtn");
+		Assert.Equal(Constants.C_GAME_CONSTANTS.TOTAL_SHEEPS, UnityEngine.Object.FindObjectsOfType<Sheep>().Length);
+		Assert.True(PlayUntil(() => host.FindActive("levelcompletemenu001") != null, 120f));
+		Assert.Equal(Constants.C_GAME_CONSTANTS.TOTAL_SHEEPS - 1, UnityEngine.Object.FindObjectsOfType<Sheep>().Length);
+		Assert.Equal(2, PlayerPrefs.GetInt("C_level41Stars"));
 		Assert.NotNull(host.FindActive("chaboom001"));
 		Assert.NotNull(host.FindActive("star2"));
 		Assert.Null(host.FindActive("star3"));

@@ -1,7 +1,8 @@
 // The start: the game scenes (InfiniteMode, ChallengeMode, ChallengeBoss, Hardcore, Party, Multiplayer). Each holds
 // the objects the game's scripts look up (jobs-gameplay §1.1): the camera with its shake, the object tagged Game with
 // Game and a disabled Wavemanager, "touch" with a disabled SwipeDetector, the disabled infiniteModeUI tagged
-// inf_ui_code, the wave number label, the left-edge UltimateDestroyer, the fence and its trigger, the bat position.
+// inf_ui_code, the wave number label, the left-edge UltimateDestroyer, the fence and its trigger, the bat position;
+// the challenge scenes also hold the sheep.
 // Everything else a run shows comes from the Assets table, made by the game's own code.
 //
 // Other files add to a game scene in GameSceneExtras(sceneName, game), run at the end of each game scene's build
@@ -22,6 +23,9 @@ public static partial class SceneBuilder
 			return;
 		}
 		GameObject game = GameScene();
+		if (name == C_SCENE_NAMES.CHALLANGE_MODE_LEVEL || name == C_SCENE_NAMES.CHALLENGE_BOSS_LEVEL) {
+			Sheep();
+		}
 		GameSceneExtras(name, game);
 		built = true;
 	}
@@ -82,10 +86,10 @@ public static partial class SceneBuilder
 		tbox.size = new Vector2(0.2f, world.y);
 		trigger.AddComponent<fencetrigger>();
 
-		// Where bats come in (top right).
+		// Where bats come in (top left, above the sheep and within a bat's 15 s of flight of the first ones).
 		GameObject batpos = new GameObject("batpos");
 		batpos.tag = "batpos";
-		batpos.transform.position = new Vector3(world.x / 2, world.y / 2 - world.y / 10, 0f);
+		batpos.transform.position = new Vector3(-world.x / 2 + world.x / 5, world.y / 2 - world.y / 10, 0f);
 
 		// The Game object: Game with its Wavemanager, which starts disabled (its OnEnable builds the wave lists).
 		Game g = Place<Game>("Game", c => {
@@ -95,5 +99,19 @@ public static partial class SceneBuilder
 			c._waveManager = waves;
 		});
 		return g.gameObject;
+	}
+
+	/// <summary>The sheep: a column behind the player, left of the left edge, on the "sheep" layer, listed on
+	/// Game top first, so a bat from above reaches its sheep before any other.</summary>
+	static void Sheep()
+	{
+		Vector2 world = Utility.getScreenWidthFromWorldZero();
+		for (int i = 0; i < C_GAME_CONSTANTS.TOTAL_SHEEPS; i++) {
+			GameObject sheep = new GameObject("sheep" + (i + 1));
+			sheep.layer = LayerMask.NameToLayer("sheep");
+			sheep.transform.position = new Vector3(-world.x / 2 + 0.5f, world.y / 2 - 1f - i * 0.9f, 0f);
+			sheep.AddComponent<CircleCollider2D>().radius = 0.25f;
+			sheep.AddComponent<Sheep>();
+		}
 	}
 }
