@@ -181,10 +181,12 @@ public class MenuTests : HostTest
 		Assert.True(Find<spinwheel>().GetComponent<Rigidbody2D>().angularVelocity > 600f);
 		Run("wait 15");
 		Assert.Equal(1, Utility.getDataSave().getPrizesWonInSpinCards());
-		// The prize: coins (in both ledgers) or the 5x multiplier.
+		// The prize of the segment under the needle: coins (in both ledgers) or the 5x multiplier.
+		Vector3 tip = Find<spinneedle>().transform.position;
+		string under = Find<spinwheel>().transform.Cast<Transform>().OrderBy(s => Vector3.Distance(s.position, tip)).First().name;
 		int gold = (int)Unibiller.GetCurrencyBalance("gold");
-		int multiplier = PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR);
-		Assert.True(multiplier == 0 && (gold == 500 || gold == 1000 || gold == 10000) || multiplier == 5 && gold == 0);
+		Assert.Equal(under == "coinmultiplier" ? 0 : int.Parse(under.Replace("coins", string.Empty)), gold);
+		Assert.Equal(under == "coinmultiplier" ? 5 : 0, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR));
 		Assert.Equal(gold, PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_TOTAL_COIN_COUNT));
 		Assert.Equal("0 spin cards left", Shown("message"));
 		Run("tap ok", "key escape", "wait 1");

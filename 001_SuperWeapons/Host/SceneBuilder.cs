@@ -325,7 +325,8 @@ public static partial class SceneBuilder
 				segment.transform.parent = g.transform;
 				float a = i * Mathf.PI * 2f / 16f;
 				segment.transform.localPosition = new Vector3(2.5f * Mathf.Sin(a), 2.5f * Mathf.Cos(a), 0f);
-				segment.AddComponent<CircleCollider2D>().radius = 0.6f;
+				// Apart, and small enough with the needle's tip that the needle touches one at a time, the one under it.
+				segment.AddComponent<CircleCollider2D>().radius = 0.4f;
 			}
 			w.wheel = g;
 			w.spinCountText = spins;
