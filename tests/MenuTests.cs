@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -215,7 +215,8 @@ public class MenuTests : HostTest
 		Assert.NotNull(host.FindActive("bazookabig(Clone)"));
 	}
 
-	// Job 23: the score of a run is sent and ranked best first on its mode's tab; an empty board says so.
+	// Job 23: the score of a run is sent and ranked best first on its mode's tab, in the next start too; an empty board
+	// says so.
 	[Fact]
 	public void LeaderboardRanksTheScoreSentAfterARunPerTab()
 	{
@@ -228,7 +229,8 @@ public class MenuTests : HostTest
 		int best = PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE");
 		Assert.True(best > 1);
 
-		Run("tap home", "wait 1", "tap leaderboard", "wait 1");
+		Restart();
+		Run("wait 2", "tap leaderboard", "wait 1");
 		Assert.Equal(PlayerPrefs.GetString("USERNAME"), RowText(1, 1));
 		Assert.Equal(best.ToString(), RowText(1, 2));
 		Assert.Equal("rival", RowText(2, 1));
@@ -277,7 +279,8 @@ public class MenuTests : HostTest
 	{
 		SecondStart();
 		Run("tap leaderboard", "wait 1", "tap ok");
-		FB.Friends = new List<string> { "friend1", "friend2", "friend3" };
+		// The friends chosen in the request dialog.
+		File.WriteAllLines(Path.Combine(dataDir, "fbfriends.txt"), new[] { "friend1", "friend2", "friend3" });
 		Run("tap fblogin", "wait 1");
 		Assert.Equal("Great, you got 150 coins.", Shown("message"));
 		Assert.Equal(150m, Unibiller.GetCurrencyBalance("gold"));

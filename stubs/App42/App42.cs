@@ -1,9 +1,11 @@
 // Stand-in for the ShepHertz App42 Cloud API SDK for Unity (App42API, ServiceAPI, App42CallBack, App42Exception, App42Log):
 // a plain in-process stand-in, no network. The "server" is the static store in App42Server, kept for the life of the program
-// (EngineLoop.Reset clears it); every answer reaches the caller's App42CallBack on the main thread in the next
+// (EngineLoop.Reset clears it); its users and score boards are also kept in "app42.txt" of PlayerPrefs.DataFolder when that
+// is set, so they survive a restart. Every answer reaches the caller's App42CallBack on the main thread in the next
 // EngineLoop.AfterUpdate, never from another thread.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using StandIns;
 using com.shephertz.app42.paas.sdk.csharp.game;
@@ -93,6 +95,7 @@ namespace com.shephertz.app42.paas.sdk.csharp
 		internal static readonly Dictionary<string, string> facebookIdOfUser = new Dictionary<string, string>();
 		internal static readonly Dictionary<string, string> deviceTokenOfUser = new Dictionary<string, string>();
 		internal static readonly Dictionary<string, List<string>> channelSubscribers = new Dictionary<string, List<string>>();
+		static readonly DataFile file = new DataFile("app42.txt");
 
 		static App42Server()
 		{
@@ -106,6 +109,45 @@ namespace com.shephertz.app42.paas.sdk.csharp
 			facebookIdOfUser.Clear();
 			deviceTokenOfUser.Clear();
 			channelSubscribers.Clear();
+			file.Forget();
+		}
+
+		// Reads the users and the boards on first use and again whenever PlayerPrefs.DataFolder changes.
+		internal static void Load()
+		{
+			string[] lines = file.ReadIfNew();
+			if (lines == null)
+				return;
+			users.Clear();
+			scores.Clear();
+			foreach (string line in lines)
+			{
+				string[] p = line.Split('\t');
+				if (p[0] == "user")
+					users[p[1]] = new User(p[1], p[2]);
+				else
+					BoardOf(p[1]).Add(new ScoreEntry { userName = p[2], value = double.Parse(p[3], CultureInfo.InvariantCulture),
+						createdOn = new DateTime(long.Parse(p[4], CultureInfo.InvariantCulture), DateTimeKind.Utc) });
+			}
+		}
+
+		internal static void Save()
+		{
+			List<string> lines = new List<string>();
+			foreach (User user in users.Values)
+				lines.Add("user\t" + user.GetUserName() + "\t" + user.email);
+			foreach (KeyValuePair<string, List<ScoreEntry>> board in scores)
+				foreach (ScoreEntry e in board.Value)
+					lines.Add("score\t" + board.Key + "\t" + e.userName + "\t" + e.value.ToString("R", CultureInfo.InvariantCulture) + "\t" + e.createdOn.Ticks.ToString(CultureInfo.InvariantCulture));
+			file.Write(lines);
+		}
+
+		internal static List<ScoreEntry> BoardOf(string gameName)
+		{
+			List<ScoreEntry> board;
+			if (!scores.TryGetValue(gameName, out board))
+				scores[gameName] = board = new List<ScoreEntry>();
+			return board;
 		}
 
 		internal static void Answer(App42CallBack callBack, object response)

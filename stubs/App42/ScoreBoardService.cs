@@ -1,6 +1,6 @@
 // Stand-in for the ShepHertz App42 SDK score board (ScoreBoardService, Game, Game.Score, Game.Score.FacebookProfile):
-// a plain in-process stand-in, no network. Scores are kept per game name in the App42Server store for the life of the
-// program; a board answers each user's best score, best first. An empty board answers App42Exception app error 3013,
+// a plain in-process stand-in, no network. Scores are kept per game name in the App42Server store (and its file, so they
+// survive a restart); a board answers each user's best score, best first. An empty board answers App42Exception app error 3013,
 // as the server does ("Scores for the game ... do not exist").
 using System;
 using System.Collections.Generic;
@@ -18,10 +18,9 @@ namespace com.shephertz.app42.paas.sdk.csharp.game
 		public void SaveUserScore(string gameName, string gameUserName, double gameScore, App42CallBack callBack)
 		{
 			App42Server.ScoreEntry entry = new App42Server.ScoreEntry { userName = gameUserName, value = gameScore, createdOn = DateTime.UtcNow };
-			List<App42Server.ScoreEntry> board;
-			if (!App42Server.scores.TryGetValue(gameName, out board))
-				App42Server.scores[gameName] = board = new List<App42Server.ScoreEntry>();
-			board.Add(entry);
+			App42Server.Load();
+			App42Server.BoardOf(gameName).Add(entry);
+			App42Server.Save();
 			App42Server.Answer(callBack, new Game(gameName, new List<Game.Score> { ScoreOf(entry) }));
 		}
 
@@ -52,6 +51,7 @@ namespace com.shephertz.app42.paas.sdk.csharp.game
 		static void AnswerRanked(string gameName, int max, HashSet<string> onlyUsers, App42CallBack callBack)
 		{
 			List<App42Server.ScoreEntry> board;
+			App42Server.Load();
 			App42Server.scores.TryGetValue(gameName, out board);
 			List<Game.Score> ranked = (board ?? new List<App42Server.ScoreEntry>())
 				.Where(e => onlyUsers == null || onlyUsers.Contains(e.userName))

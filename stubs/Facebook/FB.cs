@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK for Unity 6.x (FB, FBResult, FacebookDelegate, InitDelegate): a plain in-process stand-in,
 // no network. Init and Login answer through their callbacks in the next EngineLoop.AfterUpdate; a login is a local one
-// (user "local-user", a fresh local access token). AppRequest invites FB.Friends (empty unless a test or the host sets it).
+// (user "local-user", a fresh local access token). AppRequest invites the friends chosen in the request dialog: the ids in
+// "fbfriends.txt" of PlayerPrefs.DataFolder, one a line (none when the file is missing).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -26,8 +27,10 @@ public static class FB
 {
 	const string LocalUserId = "local-user";
 
-	// Ids of the signed-in user's friends: the recipients of an AppRequest without "to". Set by a test or the host.
-	public static List<string> Friends { get; set; }
+	static readonly DataFile friendsFile = new DataFile("fbfriends.txt");
+
+	// Ids of the signed-in user's friends, read from the file at each use: the recipients of an AppRequest without "to".
+	internal static string[] Friends { get { return friendsFile.Lines(); } }
 
 	static readonly Dictionary<string, string> userOfToken = new Dictionary<string, string>();
 	static int tokensIssued;
@@ -41,7 +44,6 @@ public static class FB
 
 	static void Clear()
 	{
-		Friends = new List<string>();
 		userOfToken.Clear();
 		tokensIssued = 0;
 		requestsSent = 0;
@@ -108,7 +110,7 @@ public static class FB
 	// The request goes to "to" when given, otherwise to every friend; the result lists the recipients in "to".
 	public static void AppRequest(string message, string actionType, string objectId, string[] to, string data = "", string title = "", FacebookDelegate callback = null)
 	{
-		string[] recipients = to ?? Friends.ToArray();
+		string[] recipients = to ?? Friends;
 		AnswerSignedIn(callback, () => new Dictionary<string, object> {
 			{ "request", "local-request-" + ++requestsSent }, { "to", recipients } });
 	}

@@ -5,8 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
-using UnityEngine;
 using StandIns;
 
 public enum UnibillState
@@ -31,7 +29,7 @@ public class PurchasableItem
 
 public static class Unibiller
 {
-	const string FileName = "unibill.txt";
+	static readonly DataFile file = new DataFile("unibill.txt");
 
 	public static event Action<UnibillState> onBillerReady;
 	public static event Action<PurchasableItem> onPurchaseComplete;
@@ -44,8 +42,6 @@ public static class Unibiller
 
 	static readonly Dictionary<string, decimal> balances = new Dictionary<string, decimal>();
 	static readonly Dictionary<string, PurchasableItem> items = new Dictionary<string, PurchasableItem>();
-	static bool loaded;
-	static string loadedFolder;
 
 	static Unibiller()
 	{
@@ -61,7 +57,7 @@ public static class Unibiller
 			items.Clear();
 			// The balances are read again from the data folder, as after a restart.
 			balances.Clear();
-			loaded = false;
+			file.Forget();
 		};
 	}
 
@@ -134,23 +130,14 @@ public static class Unibiller
 		});
 	}
 
-	static string FilePath()
-	{
-		return PlayerPrefs.DataFolder == null ? null : Path.Combine(PlayerPrefs.DataFolder, FileName);
-	}
-
 	// Reads the balances on first use and again whenever PlayerPrefs.DataFolder changes.
 	static void Load()
 	{
-		if (loaded && loadedFolder == PlayerPrefs.DataFolder)
+		string[] lines = file.ReadIfNew();
+		if (lines == null)
 			return;
-		loaded = true;
-		loadedFolder = PlayerPrefs.DataFolder;
 		balances.Clear();
-		string path = FilePath();
-		if (path == null || !File.Exists(path))
-			return;
-		foreach (string line in File.ReadAllLines(path))
+		foreach (string line in lines)
 		{
 			int eq = line.LastIndexOf('=');
 			if (eq > 0)
@@ -160,13 +147,9 @@ public static class Unibiller
 
 	static void Save()
 	{
-		string path = FilePath();
-		if (path == null)
-			return;
 		List<string> lines = new List<string>();
 		foreach (KeyValuePair<string, decimal> pair in balances)
 			lines.Add(pair.Key + "=" + pair.Value.ToString(CultureInfo.InvariantCulture));
-		Directory.CreateDirectory(PlayerPrefs.DataFolder);
-		File.WriteAllLines(path, lines);
+		file.Write(lines);
 	}
 }
