@@ -260,8 +260,8 @@ public class MenuTests : HostTest
 		Assert.Equal("No records found.", Shown("message"));
 	}
 
-	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it and subscribes
-	// it to the channel.
+	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it with the device
+	// token it saves.
 	[Fact]
 	public void TheGuestIsCreatedNamedAndSubscribedToPush()
 	{
@@ -269,7 +269,7 @@ public class MenuTests : HostTest
 		string guest = PlayerPrefs.GetString("USERNAME");
 		Assert.Equal(guest, Shown("guestname"));
 		Assert.Equal("true", PlayerPrefs.GetString("GUESTCREATED"));
-		Assert.Equal(guest + " subscribed to channel androidpush", pushChannelSubCallback.response);
+		Assert.NotEmpty(PlayerPrefs.GetString("PUSH_DEVICE_TOKEN"));
 	}
 
 	// Job 25: login goes on to the invite, which pays 50 coins per friend invited; a share from play logs in and

@@ -1,10 +1,11 @@
 // Stand-in for the Facebook SDK for Unity 6.x (FB, FBResult, FacebookDelegate, InitDelegate): a plain in-process stand-in,
 // no network. Init and Login answer through their callbacks in the next EngineLoop.AfterUpdate; a login is a local one
 // (user "local-user", a fresh local access token). AppRequest invites the friends chosen in the request dialog: the ids in
-// "fbfriends.txt" of PlayerPrefs.DataFolder, one a line (none when the file is missing).
+// "fbfriends.txt" of PlayerPrefs.DataFolder, one a line (none when the file is missing). A post made by Feed is logged.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
+using UnityEngine;
 using StandIns;
 
 public delegate void InitDelegate();
@@ -117,8 +118,11 @@ public static class FB
 
 	public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "", Dictionary<string, string[]> properties = null, FacebookDelegate callback = null)
 	{
-		AnswerSignedIn(callback, () => new Dictionary<string, object> {
-			{ "id", UserId + "_local-post-" + ++requestsSent } });
+		AnswerSignedIn(callback, () =>
+		{
+			Debug.Log("FB.Feed: " + UserId + " posted \"" + linkCaption + "\"");
+			return new Dictionary<string, object> { { "id", UserId + "_local-post-" + ++requestsSent } };
+		});
 	}
 
 	// In the next frame: the answer made for a signed-in user, or an error when nobody is signed in.

@@ -1,7 +1,8 @@
 // Stand-in for the RevMob ads SDK for Unity (RevMob, RevMobBanner), which the game's revmobAds wrapper drives: a plain
-// in-process stand-in, no network and nothing drawn. A banner only keeps whether it is showing; RevMobBanner.showingCount
-// tells tests how many banners are showing now.
+// in-process stand-in, no network and nothing drawn. A banner only keeps whether it is showing, and logs when it is shown
+// or hidden; RevMobBanner.showingCount tells tests how many banners are showing now.
 using System.Collections.Generic;
+using UnityEngine;
 using StandIns;
 
 public class RevMob
@@ -39,11 +40,13 @@ public class RevMobBanner
 
 	public void Show()
 	{
-		showing.Add(this);
+		if (showing.Add(this))
+			Debug.Log("RevMob: banner shown");
 	}
 
 	public void Hide()
 	{
-		showing.Remove(this);
+		if (showing.Remove(this))
+			Debug.Log("RevMob: banner hidden");
 	}
 }
