@@ -31,8 +31,9 @@ public class StartTests : HostTest
 		Assert.Contains("scene: Menu", Run("key escape", "wait 1"));
 		Assert.Contains("scene: " + Constants.C_SCENE_NAMES.STORE, Run("tap store", "wait 1"));
 		Assert.Contains("scene: Menu", Run("tap backbtn", "wait 1"));
-		foreach (string button in new[] { "weapons", "achievements", "leaderboard" }) {
-			Assert.Contains("scene: ", Run("tap " + button, "wait 1"));
+		foreach (var (button, scene) in new[] { ("weapons", Constants.C_SCENE_NAMES.WEAPONS),
+				("achievements", Constants.C_SCENE_NAMES.ACHIEVEMENT_CENTER), ("leaderboard", Constants.C_SCENE_NAMES.LeaderBoard) }) {
+			Assert.Contains("scene: " + scene, Run("tap " + button, "wait 1"));
 			Assert.Contains("scene: Menu", Run("key escape", "wait 1"));
 		}
 		Run("key escape", "wait 1");

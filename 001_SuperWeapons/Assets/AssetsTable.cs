@@ -45,11 +45,6 @@ public static partial class AssetsTable
 		return null;
 	}
 
-	public static bool Has(string path)
-	{
-		return Entries.ContainsKey(path);
-	}
-
 	static Dictionary<string, Func<UnityEngine.Object>> Entries {
 		get {
 			if (entries == null) {

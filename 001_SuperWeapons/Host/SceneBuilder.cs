@@ -4,9 +4,7 @@
 //
 // Other files add to it (partial class):
 //   - BuildGameScene(name, ref built): the game scenes (InfiniteMode, CHALLANGE_MODE_LEVEL, the boss level,
-//     HARCORE, PARTY, MULTIPLAYER); until it builds them they are a camera only;
-//   - BuildExtraScene(name, ref built): any other scene, in place of the one built here;
-//   - SceneBuilt(name): runs after every scene is built, to add objects to it.
+//     HARCORE, PARTY, MULTIPLAYER); until it builds them they are a camera only.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,8 +21,6 @@ public static partial class SceneBuilder
 	public const string LOADING = "loading";
 
 	static partial void BuildGameScene(string name, ref bool built);
-	static partial void BuildExtraScene(string name, ref bool built);
-	static partial void SceneBuilt(string name);
 
 	public static void Build(string name)
 	{
@@ -32,15 +28,11 @@ public static partial class SceneBuilder
 		bool built = false;
 		BuildGameScene(name, ref built);
 		if (!built) {
-			BuildExtraScene(name, ref built);
-		}
-		if (!built) {
 			built = BuildStartScene(name);
 		}
 		if (!built) {
 			MainCamera();
 		}
-		SceneBuilt(name);
 	}
 
 	static bool BuildStartScene(string name)
@@ -61,10 +53,6 @@ public static partial class SceneBuilder
 			Achievements();
 		} else if (name == C_SCENE_NAMES.LeaderBoard) {
 			Leaderboard();
-		} else if (name == C_SCENE_NAMES.Stats) {
-			// No code builds the stats screen: a camera and the back button.
-			MainCamera();
-			BackButton();
 		} else if (name == LOCATION_SELECTOR) {
 			MainCamera();
 			new GameObject("locationSelector").AddComponent<locationselector>();
@@ -412,13 +400,6 @@ public static partial class SceneBuilder
 		cam.orthographicSize = 5f;
 		g.transform.position = new Vector3(0f, 0f, -10f);
 		return cam;
-	}
-
-	/// <summary>The header back button as the screens make it (C_NEW_UI.headerBackBtn), for a scene
-	/// whose scripts make none.</summary>
-	public static GameObject BackButton()
-	{
-		return (GameObject)UnityEngine.Object.Instantiate(Asset(C_NEW_UI.headerBackBtn), new Vector3(-7.5f, 4.3f, 0f), Quaternion.identity);
 	}
 
 	/// <summary>A prefab of the Assets table (the one Resources gives for the key).</summary>

@@ -1,24 +1,9 @@
-// Stand-in for the Unity Ads SDK 1.x (UnityEngine.Advertisements: Advertisement, ShowOptions, ShowResult): a plain
-// in-process stand-in, no network and nothing drawn. Ads are supported and ready once initialised; a shown ad is counted
-// in Advertisement.shownCount and, when ShowOptions has a resultCallback, answers ShowResult.Finished in the next
-// EngineLoop.AfterUpdate.
-using System;
+// Stand-in for the Unity Ads SDK 1.x (UnityEngine.Advertisements: Advertisement): a plain in-process stand-in, no network
+// and nothing drawn. Ads are supported and ready once initialised; a shown ad is counted in Advertisement.shownCount.
 using StandIns;
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult
-	{
-		Failed,
-		Skipped,
-		Finished
-	}
-
-	public class ShowOptions
-	{
-		public Action<ShowResult> resultCallback { get; set; }
-	}
-
 	public static class Advertisement
 	{
 		// Ads shown since the start (or the last EngineLoop.Reset); read by tests.
@@ -48,16 +33,10 @@ namespace UnityEngine.Advertisements
 			return isInitialized;
 		}
 
-		public static void Show(string zoneId = null, ShowOptions options = null)
+		public static void Show(string zoneId = null)
 		{
-			bool shown = isReady(zoneId);
-			if (shown)
+			if (isReady(zoneId))
 				shownCount++;
-			if (options != null && options.resultCallback != null)
-			{
-				Action<ShowResult> callback = options.resultCallback;
-				ServiceCallbacks.Later(() => callback(shown ? ShowResult.Finished : ShowResult.Failed));
-			}
 		}
 	}
 }
