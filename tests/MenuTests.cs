@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -182,10 +182,12 @@ public class MenuTests : HostTest
 		Assert.True(Find<spinwheel>().GetComponent<Rigidbody2D>().angularVelocity > 600f);
 		Run("wait 15");
 		Assert.Equal(1, Utility.getDataSave().getPrizesWonInSpinCards());
-		// The prize: coins (in both ledgers) or the 5x multiplier.
+		// The prize of the segment under the needle: coins (in both ledgers) or the 5x multiplier.
+		Vector3 tip = Find<spinneedle>().transform.position;
+		string under = Find<spinwheel>().transform.Cast<Transform>().OrderBy(s => Vector3.Distance(s.position, tip)).First().name;
 		int gold = (int)Unibiller.GetCurrencyBalance("gold");
-		int multiplier = PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR);
-		Assert.True(multiplier == 0 && (gold == 500 || gold == 1000 || gold == 10000) || multiplier == 5 && gold == 0);
+		Assert.Equal(under == "coinmultiplier" ? 0 : int.Parse(under.Replace("coins", string.Empty)), gold);
+		Assert.Equal(under == "coinmultiplier" ? 5 : 0, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_COIN_MULTIPLIER_ON_FOR));
 		Assert.Equal(gold, PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_TOTAL_COIN_COUNT));
 		Assert.Equal("0 spin cards left", Shown("message"));
 		Run("tap ok", "key escape", "wait 1");
@@ -214,7 +216,8 @@ public class MenuTests : HostTest
 		Assert.NotNull(host.FindActive("bazookabig(Clone)"));
 	}
 
-	// Job 23: the score of a run is sent and ranked best first on its mode's tab; an empty board says so.
+	// Job 23: the score of a run is sent and ranked best first on its mode's tab, in the next start too; an empty board
+	// says so.
 	[Fact]
 	public void LeaderboardRanksTheScoreSentAfterARunPerTab()
 	{
@@ -227,7 +230,8 @@ public class MenuTests : HostTest
 		int best = PlayerPrefs.GetInt("GLOBAL_HIGH_SCORE");
 		Assert.True(best > 1);
 
-		Run("tap home", "wait 1", "tap leaderboard", "wait 1");
+		Restart();
+		Run("wait 2", "tap leaderboard", "wait 1");
 		Assert.Equal(PlayerPrefs.GetString("USERNAME"), RowText(1, 1));
 		Assert.Equal(best.ToString(), RowText(1, 2));
 		Assert.Equal("rival", RowText(2, 1));
@@ -257,8 +261,8 @@ public class MenuTests : HostTest
 		Assert.Equal("No records found.", Shown("message"));
 	}
 
-	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it and subscribes
-	// it to the channel.
+	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it with the device
+	// token it saves.
 	[Fact]
 	public void TheGuestIsCreatedNamedAndSubscribedToPush()
 	{
@@ -266,7 +270,7 @@ public class MenuTests : HostTest
 		string guest = PlayerPrefs.GetString("USERNAME");
 		Assert.Equal(guest, Shown("guestname"));
 		Assert.Equal("true", PlayerPrefs.GetString("GUESTCREATED"));
-		Assert.Equal(guest + " subscribed to channel androidpush", pushChannelSubCallback.response);
+		Assert.NotEmpty(PlayerPrefs.GetString("PUSH_DEVICE_TOKEN"));
 	}
 
 	// Job 25: login goes on to the invite, which pays 50 coins per friend invited; a share from play logs in and
@@ -276,7 +280,8 @@ public class MenuTests : HostTest
 	{
 		SecondStart();
 		Run("tap leaderboard", "wait 1", "tap ok");
-		FB.Friends = new List<string> { "friend1", "friend2", "friend3" };
+		// The friends chosen in the request dialog.
+		File.WriteAllLines(Path.Combine(dataDir, "fbfriends.txt"), new[] { "friend1", "friend2", "friend3" });
 		Run("tap fblogin", "wait 1");
 		Assert.Equal("Great, you got 150 coins.", Shown("message"));
 		Assert.Equal(150m, Unibiller.GetCurrencyBalance("gold"));

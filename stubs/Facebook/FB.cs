@@ -1,9 +1,11 @@
 // Stand-in for the Facebook SDK for Unity 6.x (FB, FBResult, FacebookDelegate, InitDelegate): a plain in-process stand-in,
 // no network. Init and Login answer through their callbacks in the next EngineLoop.AfterUpdate; a login is a local one
-// (user "local-user", a fresh local access token). AppRequest invites FB.Friends (empty unless a test or the host sets it).
+// (user "local-user", a fresh local access token). AppRequest invites the friends chosen in the request dialog: the ids in
+// "fbfriends.txt" of PlayerPrefs.DataFolder, one a line (none when the file is missing). A post made by Feed is logged.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
+using UnityEngine;
 using StandIns;
 
 public delegate void InitDelegate();
@@ -26,8 +28,10 @@ public static class FB
 {
 	const string LocalUserId = "local-user";
 
-	// Ids of the signed-in user's friends: the recipients of an AppRequest without "to". Set by a test or the host.
-	public static List<string> Friends { get; set; }
+	static readonly DataFile friendsFile = new DataFile("fbfriends.txt");
+
+	// Ids of the signed-in user's friends, read from the file at each use: the recipients of an AppRequest without "to".
+	internal static string[] Friends { get { return friendsFile.Lines(); } }
 
 	static readonly Dictionary<string, string> userOfToken = new Dictionary<string, string>();
 	static int tokensIssued;
@@ -41,7 +45,6 @@ public static class FB
 
 	static void Clear()
 	{
-		Friends = new List<string>();
 		userOfToken.Clear();
 		tokensIssued = 0;
 		requestsSent = 0;
@@ -108,15 +111,18 @@ public static class FB
 	// The request goes to "to" when given, otherwise to every friend; the result lists the recipients in "to".
 	public static void AppRequest(string message, string actionType, string objectId, string[] to, string data = "", string title = "", FacebookDelegate callback = null)
 	{
-		string[] recipients = to ?? Friends.ToArray();
+		string[] recipients = to ?? Friends;
 		AnswerSignedIn(callback, () => new Dictionary<string, object> {
 			{ "request", "local-request-" + ++requestsSent }, { "to", recipients } });
 	}
 
 	public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "", Dictionary<string, string[]> properties = null, FacebookDelegate callback = null)
 	{
-		AnswerSignedIn(callback, () => new Dictionary<string, object> {
-			{ "id", UserId + "_local-post-" + ++requestsSent } });
+		AnswerSignedIn(callback, () =>
+		{
+			Debug.Log("FB.Feed: " + UserId + " posted \"" + linkCaption + "\"");
+			return new Dictionary<string, object> { { "id", UserId + "_local-post-" + ++requestsSent } };
+		});
 	}
 
 	// In the next frame: the answer made for a signed-in user, or an error when nobody is signed in.
