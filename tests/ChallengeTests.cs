@@ -151,10 +151,8 @@ public class ChallengeTests : HostTest
 	public void ABatTakesASheepAndTheLevelWonGivesTwoStars()
 	{
 		OpenLevels(41);
-		// Unlimited ammo, bought with coins and set, as a player would for this level.
-		Utility.getDataSave().incAndSaveCoins(Constants.C_UNLOCKS.UNLOCK_TO_COST[Constants.C_SETTINGS.UNLIMITED_AMMO]);
-		Run("tap store", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
-		Run("tap settings", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "key escape", "wait 1");
+		// Unlimited ammo, as a player would take for this level.
+		BuyAndSetUnlimitedAmmo();
 		Run("tap challenge", "wait 1", "tap levelTile41", "wait 1", "tap 640 360", "wait 1", "tap beginbtn");
 		Assert.Equal(Constants.C_GAME_CONSTANTS.TOTAL_SHEEPS, UnityEngine.Object.FindObjectsOfType<Sheep>().Length);
 		Assert.True(PlayUntil(() => host.FindActive("levelcompletemenu001") != null, 120f));

@@ -33,6 +33,14 @@ public abstract class HostTest : IDisposable
 		return output;
 	}
 
+	/// <summary>From the menu: the coins for unlimited ammo earned, the setting bought in the store and turned on.</summary>
+	protected void BuyAndSetUnlimitedAmmo()
+	{
+		Utility.getDataSave().incAndSaveCoins(Constants.C_UNLOCKS.UNLOCK_TO_COST[Constants.C_SETTINGS.UNLIMITED_AMMO]);
+		Run("tap store", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
+		Run("tap settings", "wait 1", "tap " + Constants.C_SETTINGS.UNLIMITED_AMMO, "key escape", "wait 1");
+	}
+
 	protected static T Find<T>() where T : Component
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();

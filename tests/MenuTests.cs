@@ -60,9 +60,7 @@ public class MenuTests : HostTest
 	public void UnlimitedAmmoSetStaysOnAfterARestart()
 	{
 		SecondStart();
-		EarnCoins(C_UNLOCKS.UNLOCK_TO_COST[C_SETTINGS.UNLIMITED_AMMO]);
-		Run("tap store", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "wait 1", "tap ok", "key escape", "wait 1");
-		Run("tap settings", "wait 1", "tap " + C_SETTINGS.UNLIMITED_AMMO, "key escape", "wait 1");
+		BuyAndSetUnlimitedAmmo();
 		Restart();
 		Run("wait 2");
 		Assert.Equal("true", Utility.getDataSave().isUnlimitedAmmoOn());
