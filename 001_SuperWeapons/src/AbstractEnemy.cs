@@ -261,7 +261,7 @@ public abstract class AbstractEnemy : MonoBehaviour
 				Wave wave = wm.getWaveWithWaveNo(m_waveNo);
 				// The last enemy of a wave triples the horizontal speed of the wave particle and
 				// drops its vertical speed.
-				if(lastEnemyInWave)
+				if(lastEnemyInWave && wave)
 				{
 					GameObject go = wave.getWaveParticle();
 					if(go && go != null)
