@@ -114,12 +114,12 @@ public class Bazooka : ShootableWeapon {
 
 	/// <summary>
 	/// Fires only when ammo is left and at least bulletGap seconds have passed since the last shot.
-	/// The check on ammo also blocks the unlimited mode once the counter is used up.
+	/// The check on ammo is skipped in unlimited mode.
 	/// </summary>
 	public void ReadyToShoot() {
 		
 		currTime = Time.time;
-		if(ammo > 0)
+		if(unlimited || ammo > 0)
 		{
 			if(currTime - lastTime >= bulletGap) {
 				
