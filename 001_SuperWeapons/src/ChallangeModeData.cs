@@ -1415,7 +1415,7 @@ public class ChallangeModeData : MonoBehaviour {
 			public static readonly int startHealth = 100;
 			
 			public static readonly int[] enemyPositions = new int[] {-1,1,0,-2,2,1,4,8,0,2,6,3,7,4,3,3,6,9,9,10,10,10,11,11,11,3,5,0,0,15};
-			public static readonly int[] enemyPositionsY = new int[] {2,3,4,1,0,0,2,0,5,2,5,0,1,4,2,0,2,0,5,0,3,0,5,0,2,4};
+			public static readonly int[] enemyPositionsY = new int[] {2,3,4,1,0,0,2,0,5,2,5,0,1,4,2,0,2,0,5,0,3,0,5,0,2,4,0,1,3,2};
 		}
 	    /// <summary>
 	    /// Tier 5 alone brings 20 enemies. Together with tiers 3, 4 and 9 the total is 35.
@@ -1440,7 +1440,7 @@ public class ChallangeModeData : MonoBehaviour {
 			public static readonly int startHealth = 100;
 			
 			public static readonly int[] enemyPositions = new int[] {-1,-2,5,-2,6,-1,2,3,6,-2,2,5,5,6,3,-1,-2,4,7,7,1,0,0,2,3,9,12,8,8,8,2,5,7,9,13};
-			public static readonly int[] enemyPositionsY = new int[] {1,2,0,0,4,0,1,3,3,1,5,3,1,5,2,1,2,1,4,3,3,1,3,0,2,0,4,0,1,0};
+			public static readonly int[] enemyPositionsY = new int[] {1,2,0,0,4,0,1,3,3,1,5,3,1,5,2,1,2,1,4,3,3,1,3,0,2,0,4,0,1,0,2,2,2,2,2};
 		}
 	    /// <summary>
 	    /// Starting health is 80. Tiers 2 to 5 and 9 give 5+10+5+5+10 = 35 enemies.
