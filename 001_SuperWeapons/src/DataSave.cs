@@ -975,6 +975,7 @@ public class DataSave : MonoBehaviour {
 	public void reduceCoinsBy_INGAME( int count, bool main )
 	{
 		m_coinsSpent += count;
+		int fromMain = Mathf.Max( 0, count - a_coins_collected );
 		a_coins_collected -= count;
 		if( a_coins_collected < 0 )
 		{
@@ -982,7 +983,6 @@ public class DataSave : MonoBehaviour {
 		}
 		if( main )
 		{
-			int fromMain = count - a_coins_collected;
 			m_coins -= fromMain;
 			Unibiller.DebitBalance ( "gold", fromMain );
 		}
@@ -2830,6 +2830,9 @@ public class DataSave : MonoBehaviour {
 		a_no_of_crates_hit = PlayerPrefs.GetInt( C_ACHIEVEMENTS.PP_TOTAL_CRATE_HIT );
 		a_waves_survived_wo_hit = PlayerPrefs.GetInt( C_ACHIEVEMENTS.PP_WAVES_SUR_NOHIT_COUNT);
 		a_no_of_enemy_killed_pistol = PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_PISTOL_KILLS);
+		a_no_of_enemy_killed_rocket = PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_ROCKET_KILLS);
+		a_no_of_enemy_killed_chaingun = PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_CHAINGUN_KILLS);
+		a_no_times_ammo_over = PlayerPrefs.GetInt(C_ACHIEVEMENTS.PP_NO_OF_TIMES_AMMO_OVER);
 		a_die_in_sec = PlayerPrefs.GetFloat( C_ACHIEVEMENTS.PP_DIED_IN_SEC );
 		a_die_in_sec_max = PlayerPrefs.GetFloat( C_ACHIEVEMENTS.PP_DIED_IN_SEC_MAX );
 		a_die_in_sec_avg = PlayerPrefs.GetFloat( C_ACHIEVEMENTS.PP_DIED_IN_SEC_AVG );
@@ -2859,6 +2862,7 @@ public class DataSave : MonoBehaviour {
 		slowMoOnFor= PlayerPrefs.GetInt( C_UNLOCKS.C_COIN_SLOWMO_ON_FOR );
 
 		currentStreakCount=0;
+		maxStreakCount = PlayerPrefs.GetInt( "GLOBAL_STREAK_COUNT" );
 
 		currentWavesSurvived=0;
 		getSocialStuff();
@@ -3502,6 +3506,7 @@ public class DataSave : MonoBehaviour {
 		currentStreakCount = _count;
 		if( maxStreakCount < currentStreakCount )
 		{
+			maxStreakCount = currentStreakCount;
 			PlayerPrefs.SetInt( "GLOBAL_STREAK_COUNT" , currentStreakCount );
 			PlayerPrefs.Save();
 		}
@@ -3513,6 +3518,7 @@ public class DataSave : MonoBehaviour {
 		currentStreakCount ++;
 		if( maxStreakCount < currentStreakCount )
 		{
+			maxStreakCount = currentStreakCount;
 			PlayerPrefs.SetInt( "GLOBAL_STREAK_COUNT" , currentStreakCount );
 			PlayerPrefs.Save();
 		}
@@ -3855,7 +3861,7 @@ public class DataSave : MonoBehaviour {
 	{
 		int currentLevelNo= getActiveLevelNo();
 		
-		if( currentLevelNo == a_no_of_cha_comp )
+		if( currentLevelNo == getChallengesCompleted() )
 		{
 			int nextLevelNO = getNextLevelNo();
 			
