@@ -42,6 +42,7 @@ public class FireBallBig : BaseBullet
     void OnSpawned()
     {
         // Lifetime cap of 10 seconds, restarted on every spawn from the pool.
+        CancelInvoke("hide");
         Invoke("hide", 10);
         
     }
