@@ -34,14 +34,16 @@ public class FireBallSmall : BaseBullet
     }
     void OnEnable()
     {
-        // Timers start from both OnEnable and OnSpawned, so a pooled spawn can queue two hide
-        // calls; hide tolerates the second one.
+        // Timers start from both OnEnable and OnSpawned; each start first clears any hide
+        // timers still pending, and hide tolerates a repeat call.
+        CancelInvoke("hide");
         Invoke("hide", 10);
 
     }
 
     void OnSpawned()
     {
+        CancelInvoke("hide");
         Invoke("hide", 10);
 
 
