@@ -25,12 +25,23 @@ public class FireballMedium : BaseBullet
         }
     }
     /// <summary>
-    /// Start runs once per object and not on each pool respawn, so the 10 second lifetime applies
-    /// only the first time.
+    /// Start runs once per object and not on each pool respawn, so OnSpawned also starts the
+    /// 10 second lifetime on every spawn.
     /// </summary>
     void Start()
     {
         Invoke("hide", 10);
+    }
+
+    private void OnSpawned()
+    {
+        CancelInvoke("hide");
+        Invoke("hide", 10);
+    }
+
+    private void OnDespawned()
+    {
+        CancelInvoke("hide");
     }
 
     public void showParticleEffectForCollision()
