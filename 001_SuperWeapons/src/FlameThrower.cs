@@ -130,9 +130,12 @@ public class FlameThrower : ShootableWeapon, IShootable {
 		tileImage = Utility.loadResource("prefabs/WeaponTiles/flamethrowertile");
 		_weaponName = Constants.C_WEAPON.SHOOTABLE_WEAPON_NAMES.FLAMETHROWER;
 		_player = GameObject.FindGameObjectWithTag("Player").gameObject;
-		// This overrides the saved upgrade level read above, so the flamethrower always starts at
-		// level 1.
-		m_upgradeLevel = 1;
+		// Any level other than 2 read above is raised to level 1, so the flamethrower starts at
+		// level 1 unless the upgrade was bought.
+		if(m_upgradeLevel != 2)
+		{
+			m_upgradeLevel = 1;
+		}
 		_weaponPower = EnumData.WEAPON_POWER.HIGH;
 		this.ammo = 200;
 		bulletInterval = 0.7f;
@@ -212,7 +215,10 @@ public class FlameThrower : ShootableWeapon, IShootable {
 	
 	void decreaseAmmo()
 	{
-		this.ammo--;
+		if(!unlimited)
+		{
+			this.ammo--;
+		}
 	}
 	
 	public override void Shoot ()
