@@ -218,6 +218,7 @@ public class FourLegMonster : AbstractEnemy, IAttack, IFsm {
 	/// _model unset.
 	/// </summary>
 	public void create4LegMonster(Vector3 pos,int level){
+		this.level = level;
 		if(level == 1){
 			_model = Resources.Load(Constants.C_Paths.ENEMY_4LEGMONSTER_L1_PREFAB) as GameObject;
 		} else if(level == 2){
