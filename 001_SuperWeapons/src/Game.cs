@@ -230,9 +230,9 @@ public partial class Game : MonoBehaviour {
 			challenge_enemy_posY = ChallangeModeData.CHALLENGE_2.LEVEL2.enemyPositionsY;
 			break;
 		}
-		// The total is rebuilt from the l-fields after the switch. It sums l1 through l8 only, so
-		// l9Monsters and l10Monsters do not count towards getChallengeWaveStrength.
-		challenge_enemyCount = l1Monsters + l2Monsters + l3Monsters + l4Monsters + l5Monsters + l6Monsters + l7Monsters + l8Monsters;
+		// The total is rebuilt from the l-fields after the switch. It sums l1 through l10, so
+		// l9Monsters and l10Monsters also count towards getChallengeWaveStrength.
+		challenge_enemyCount = l1Monsters + l2Monsters + l3Monsters + l4Monsters + l5Monsters + l6Monsters + l7Monsters + l8Monsters + l9Monsters + l10Monsters;
 	}
 	
 	bool m_gameOver;
