@@ -42,6 +42,9 @@ public class GameCurrency : MonoBehaviour
 	}
 
 	public bool removePoints(EnumData.POINTS_USED_TABLE itemPoint) {
+		if ((int)itemPoint > currentPoints) {
+			return false;
+		}
 		if (currentPoints >= 0 && currentPoints <= Constants.C_GAME_CONSTANTS.MAX_POINTS_IN_GAME) {
 			currentPoints -= (int)itemPoint;
 			return true;
