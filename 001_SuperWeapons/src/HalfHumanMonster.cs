@@ -131,14 +131,14 @@ public class HalfHumanMonster : AbstractEnemy, IAttack, IFsm {
 			Vector3 currentGunEndPoint = _model.transform.GetChild(0).transform.position;
 			if(level == 1){
 				bulletTransform = PoolManager.Pools["pooleffects"].Spawn("fireballbig",currentGunEndPoint,Quaternion.identity);
-				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 500, -0.02f, 0);
+				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 500, -0.02f, 0);
 			}else if(level == 2){
 				bulletTransform = PoolManager.Pools["pooleffects"].Spawn("fireballbig",currentGunEndPoint,Quaternion.identity);
 				// Level 2 shoots two fireballs, one angled down and one up by 0.6.
-				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 500, -0.6f, 0);
+				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 500, -0.6f, 0);
 				
 				bulletTransform = PoolManager.Pools["pooleffects"].Spawn("fireballbig",currentGunEndPoint,Quaternion.identity);
-				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 500, 0.6f, 0);
+				bulletTransform.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 500, 0.6f, 0);
 			}
 		}
 	}
@@ -232,10 +232,10 @@ public class HalfHumanMonster : AbstractEnemy, IAttack, IFsm {
 	}
 	
 	/// <summary>
-	/// Parameter version; it sets neither the pos nor the level field, so later methods see the
-	/// level from Awake.
+	/// Parameter version; it sets the level field but not the pos field.
 	/// </summary>
 	public void createHalfHumanMonster(Vector3 pos,int level){
+		this.level = level;
 		if(level == 1){
 			_model = Resources.Load(Constants.C_Paths.ENEMY_HALFHUMAN_L1_PREFAB) as GameObject;
 		} else if(level == 2){
