@@ -44,14 +44,8 @@ public class HammerAmmo : BaseBullet {
 			m_particleEffect = Utility.loadResource ( Constants.C_Paths.PE_MEGA_HAMMER_PREFAB );
 		m_particleEffect = Instantiate ( m_particleEffect, pos, Quaternion.identity ) as GameObject;
 
-		// The effect is removed 1 s after this call plus 1 s more from the Destroy delay, about 2
-		// s in all.
-		Invoke ("destroyPE", 1f);
-	}
-
-	// destroy PE
-	private void destroyPE(){
-		Destroy( m_particleEffect, 1f );
+		// The effect is removed about 2 s after this call.
+		Destroy( m_particleEffect, 2f );
 	}
 
 	private void enemyDieFinish(){
