@@ -8,6 +8,10 @@ public class HealthPotion : MonoBehaviour {
 		isTaken = false;
 	}
 
+	private void OnEnable () {
+		isTaken = false;
+	}
+
 	/// <summary>
 	/// Marking it taken also returns it to the pool, so HealthCard skips its own despawn.
 	/// </summary>
