@@ -193,10 +193,12 @@ public class LeaderBoard : MonoBehaviour {
 			// results.
 			if(num <= 4){
 				__rt.GetChild(0).GetComponent<ScrollRect> ().enabled = false;
+			}else{
+				__rt.GetChild(0).GetComponent<ScrollRect> ().enabled = true;
 			}
 			
 			RectTransform content = __rt.GetChild (0).GetChild(0).GetComponent<RectTransform> ();
-			for (int i = 0; i < num; i++) {
+			for (int i = 0; i < Constants.C_SOCIAL.APP42_MAX_COUNT_LEADERBOARD; i++) {
 				content.GetChild(i).gameObject.SetActive(false);
 			}
 			int xx = 0;
