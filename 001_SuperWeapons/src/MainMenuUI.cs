@@ -167,6 +167,8 @@ public class MainMenuUI : MonoBehaviour {
 
 
 		homeCoinsBtn = Instantiate(homeCoinsBtn,(Vector3)leaderBtnPos,Quaternion.identity) as GameObject;
+
+		spinCoinsBtn = Instantiate(spinCoinsBtn) as GameObject;
 	}
 
 	//set player stats bar in leader btn
