@@ -6,9 +6,9 @@ public class PopupManager : MonoBehaviour {
 	
 	public static PopupManager Instance{
 		get{
-			// Created lazily on first access; a destroyed Unity object is not null to ??, so a
-			// stale instance would be returned.
-			return _popUpManager ?? (_popUpManager = new GameObject("PopupManager").AddComponent<PopupManager>() as PopupManager);
+			// Created lazily on first access; a destroyed Unity object is not null to ??, so
+			// Unity's == null check is used instead.
+			return _popUpManager != null ? _popUpManager : (_popUpManager = new GameObject("PopupManager").AddComponent<PopupManager>() as PopupManager);
 		}
 		
 	}
