@@ -51,7 +51,7 @@ public class RandomShake : MonoBehaviour {
 			x *= magnitude * damper;
 			y *= magnitude * damper;
 			
-			Camera.main.transform.position = new Vector3(x, y,originalCamPos.z);
+			Camera.main.transform.position = new Vector3(originalCamPos.x + x, originalCamPos.y + y,originalCamPos.z);
 				
 			yield return null;
 		}
