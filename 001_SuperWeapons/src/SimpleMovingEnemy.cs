@@ -209,6 +209,7 @@ public class SimpleMovingEnemy : AbstractEnemy , IAttack , IFsm
 			_model.GetComponent<Animator>().SetBool("stuck",true);
 			_model.rigidbody2D.velocity = Vector2.zero;
 			CancelInvoke("startFiring");
+			CancelInvoke("startWalking");
 		}
 	}
 	
