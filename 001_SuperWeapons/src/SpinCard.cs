@@ -32,7 +32,7 @@ public class SpinCard : MonoBehaviour {
 		// instance instead of the prefab.
 		wheelCard = Instantiate (wheelCard , new Vector3 (xPos, yPos, 1f), Quaternion.identity)as GameObject;
 		wheelCard.transform.parent = transform;
-		wheelCard.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.deltaTime);
+		wheelCard.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.fixedDeltaTime);
 		float time = ExtRandom<int>.getRandomNo (70, 90) / 10f;
 		Invoke ("stopItem", time);
 	}
