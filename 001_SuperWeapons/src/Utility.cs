@@ -117,9 +117,8 @@ public class Utility : MonoBehaviour
     {
         get
         {
-            // Lazily creates a host object when none has registered; _utility is only assigned
-            // here, so a scene-placed Utility is not the one returned.
-            return _utility ?? (_utility = new GameObject("Utility").AddComponent<Utility>());
+            // Lazily finds a scene-placed Utility, or creates a host object when none exists.
+            return _utility ?? (_utility = FindObjectOfType<Utility>() ?? new GameObject("Utility").AddComponent<Utility>());
         }
     }
 
@@ -970,9 +969,8 @@ public class Utility : MonoBehaviour
             {
                 if (!getDataSave().isPauseDisabled())
                 {
-                    // Uses the cached m_game directly; getGame must have been called in this scene
-                    // first or this is null.
-                    m_game.showPauseMenu();
+                    // Resolves the Game in the current scene through getGame.
+                    getGame().showPauseMenu();
                 }
             }
             else
