@@ -119,6 +119,7 @@ public class Wave : MonoBehaviour
     private void createl30Boss()
     {
         BossEnemyLvl30 bossEnemyLvl30 = new GameObject(Constants.C_ENEMY.NAMES.BOSS_L30).AddComponent<BossEnemyLvl30>();
+        bossEnemyLvl30.transform.parent = this.gameObject.transform; //set wave as parent
         float posX = Utility.getScreenWidthFromWorldZero().x / 2 - Utility.getScreenWidthFromWorldZero().x / 6;
         float posY = 0.5f;
         NotificationCenter.DefaultCenter.PostNotification(this, NotificationList.createBossL30, new Vector3(posX, posY, 0f), 0f);
@@ -904,48 +905,48 @@ public class Wave : MonoBehaviour
 
         for (int i = 0; i < l1; i++)
         {
-            createL1ChallengeEnemy(row, col);
+            createL1ChallengeEnemy(col, row);
         }
         for (int i = 0; i < l2; i++)
         {
-            createL2ChallengeEnemy(row, col);
+            createL2ChallengeEnemy(col, row);
         }
 
         for (int i = 0; i < l3; i++)
         {
-            createL3ChallengeEnemy(row, col);
+            createL3ChallengeEnemy(col, row);
         }
 
         for (int i = 0; i < l4; i++)
         {
-            createL4ChallengeEnemy(row, col);
+            createL4ChallengeEnemy(col, row);
         }
         for (int i = 0; i < l5; i++)
         {
-            createL5ChallengeEnemy(row, col);
+            createL5ChallengeEnemy(col, row);
         }
 
         for (int i = 0; i < l6; i++)
         {
-            createL6ChallengeEnemy(row, col);
+            createL6ChallengeEnemy(col, row);
         }
         for (int i = 0; i < l7; i++)
         {
-            createL7ChallengeEnemy(row, col);
+            createL7ChallengeEnemy(col, row);
         }
         for (int i = 0; i < l8; i++)
         {
-            createL8ChallengeEnemy(row, col);
+            createL8ChallengeEnemy(col, row);
         }
 
         for (int i = 0; i < l9; i++)
         {
-            createL9ChallengeEnemy(row, col);
+            createL9ChallengeEnemy(col, row);
         }
 
         for (int i = 0; i < l10; i++)
         {
-            createL10ChallengeEnemy(row, col);
+            createL10ChallengeEnemy(col, row);
         }
     }
 
