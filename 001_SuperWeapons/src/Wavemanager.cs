@@ -105,6 +105,7 @@ public class Wavemanager : MonoBehaviour {
 			// All wave state is rebuilt on every enable, so disabling and re-enabling the
 			// component drops earlier waves and grids.
 			m_currentWaveNo = 0;
+			wavesPassed = 0;
 			enemyWaveList = new List<Wave>(100);
 			enemyWavesGrid = new List<EnemyGrid>(200);
 			zombieWaveGrid = new List<EnemyGrid>(30);
