@@ -15,6 +15,11 @@ public class WeaponTile : MonoBehaviour
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
 
+	void OnDisable ()
+	{
+		UnsubscribeEvent ();
+	}
+
 	void OnDestroy ()
 	{
 		// Removes the static EasyTouch handlers so they stop calling into this destroyed object.
