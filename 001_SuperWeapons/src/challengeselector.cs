@@ -165,7 +165,7 @@ public class challengeselector : MonoBehaviour
 			
 		}
 		// Example: with width 20 the left threshold is -10 + 8.70 = -1.30 and the right one is 2.
-		// A center between the two causes no page change or reset here.
+		// A center between the two causes no page change and snaps back to the current page.
 		if (currentX <= (-screenWidth.x / 2 + screenWidth.x / 2.3f)) {
 			Debug.Log ("should reset or move right");
 			// A left swipe on the last page snaps back instead of advancing.
@@ -198,6 +198,7 @@ public class challengeselector : MonoBehaviour
 				}
 			}
 		} else {
+			locationSelectionPageReset ();
 		}
 		m_levelIndicator [activePageNo].gameObject.SetActive (true);
 		
@@ -205,7 +206,7 @@ public class challengeselector : MonoBehaviour
 
 	private void locationSelectionPageReset(){
 		// Sends a zero shift to every page center and plays each tile's tween with an empty
-		// direction. This runs at start-up and at either edge.
+		// direction. This runs at start-up, at either edge and after a short drag.
 		for (int k = 0; k < m_pageCenters.Count; k++) {
 			m_pageCenters [k].update (0);
 		}
