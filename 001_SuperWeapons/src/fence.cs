@@ -26,7 +26,7 @@ public class fence : MonoBehaviour {
 	}
 
 	public void destroyFenceImmidiately(){
-		if(gameObject){
+		if(gameObject && !IsInvoking ("removeFence")){
 			SoundSystem.playWoodImpactSound ();
 			// The fence is counted as removed right away, before the delayed removal runs.
 			Utility.getGame ().oneFenceRemoved ();
