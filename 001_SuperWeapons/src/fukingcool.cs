@@ -6,12 +6,18 @@ public class fukingcool : MonoBehaviour {
 	void Start () {		
 		// Only pooled instances despawn themselves, 0.2 seconds after start.
 		if (PoolManager.Pools ["pooleffects"].IsSpawned (transform)) {
+			CancelInvoke ("despawna");
 			Invoke ("despawna", 0.2f);		
 		}
 	}
 
 	void Awake(){
 
+	}
+
+	void OnSpawned(){
+		CancelInvoke ("despawna");
+		Invoke ("despawna", 0.2f);
 	}
 
 	void despawna(){
