@@ -14,9 +14,15 @@ public class rocketLauncherAmmo : BaseBullet {
 	}
 
 	/// <summary>
-	/// Start runs once per instance, so a reused pooled rocket may not get the 2 s timer again.
+	/// Start runs once per instance; OnEnable restarts the 2 s timer whenever a pooled rocket is reused.
 	/// </summary>
 	private void Start(){
+		CancelInvoke ("despawn");
+		Invoke ("despawn", 2f );
+	}
+
+	private void OnEnable(){
+		CancelInvoke ("despawn");
 		Invoke ("despawn", 2f );
 	}
 
