@@ -214,9 +214,7 @@ public class BasicWeaponCard : AbstractWeaponCard {
 				_model.gameObject.layer = modelLayer;
 				gameObject.layer = modelLayer;
 
-				// Scaled by the frame time at spawn, so the fall speed depends on the frame rate
-				// of that one frame.
-				_model.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.deltaTime);
+				_model.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.fixedDeltaTime);
 
 				// Integer 70..90 divided by 10 gives a fall of roughly 7.0 to 9.0 seconds before
 				// the card stops.

@@ -21,7 +21,7 @@ public class Diamond : MonoBehaviour {
 		// The instance replaces the prefab reference, so a repeat call clones the previous
 		// diamond.
 		diamondSky = Instantiate (diamondSky, new Vector3 (xPos, yPos, 1f), Quaternion.identity)as GameObject;
-		diamondSky.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.deltaTime);
+		diamondSky.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, -50f * Time.fixedDeltaTime);
 		float time = ExtRandom<int>.getRandomNo (40, 60) / 10f;
 		Invoke ("stopItem",time);
 	}

@@ -95,17 +95,17 @@ public class Dino : AbstractEnemy, IAttack, IFsm {
 		Vector3 currentGunEndPoint = _model.transform.GetChild(0).transform.position;
 		if(level == 1){
 			Transform _bullet = PoolManager.Pools["pooleffects"].Spawn("fireballsmall",currentGunEndPoint,Quaternion.identity);
-			// Horizontal speed is scaled by the current frame's deltaTime, so bullet speed changes
+			// Horizontal speed is scaled by the fixed time step, so bullet speed does not change
 			// with frame rate. With angle 0 the vertical part is 0.
-			_bullet.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 440, (angle) * 0.2f, 0);
+			_bullet.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 440, (angle) * 0.2f, 0);
 		}else if(level == 2){
 			Transform _bullet = PoolManager.Pools["pooleffects"].Spawn("fireballsmall",currentGunEndPoint,Quaternion.identity);
-			_bullet.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 350, (angle) * 0.2f, 0);
+			_bullet.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 350, (angle) * 0.2f, 0);
 			
 			// Level 2 throws two fireballs from the same point; with a nonzero angle they spread
 			// as 0.2 and 1.5 times the angle.
 			Transform _bullet2 = PoolManager.Pools["pooleffects"].Spawn("fireballsmall",currentGunEndPoint,Quaternion.identity);
-			_bullet2.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 350, (angle) * 1.5f, 0);
+			_bullet2.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 350, (angle) * 1.5f, 0);
 		}
 	}
 	

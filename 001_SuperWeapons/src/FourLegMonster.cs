@@ -100,9 +100,7 @@ public class FourLegMonster : AbstractEnemy, IAttack, IFsm {
 			firePos = _model.transform.GetChild(0).transform.position;
 			Transform _bullet = PoolManager.Pools["pooleffects"].Spawn("fireballmedium",firePos,Quaternion.identity);
 			SoundSystem.playfourLegmonsterattack();
-			// Speed is scaled by deltaTime, so it depends on the frame rate at the moment of
-			// firing.
-			_bullet.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 400, 0, 0);
+			_bullet.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 400, 0, 0);
 		}
 	}
 	

@@ -118,7 +118,7 @@ public class HalfHumanMonster : AbstractEnemy, IAttack, IFsm {
 		Vector3 currentGunEndPoint = _model.transform.GetChild(0).transform.position;
 		SoundSystem.playSkeletonFireSound();
 		bulletTransform = PoolManager.Pools["pooleffects"].Spawn("fireballbig",currentGunEndPoint,Quaternion.identity);
-		bulletTransform.rigidbody2D.velocity = new Vector3(-Time.deltaTime * 400, angle * 0, 0);
+		bulletTransform.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime * 400, angle * 0, 0);
 		// Tells the spawned fireball it is a fence bullet; pooled objects without a receiver
 		// ignore this.
 		bulletTransform.SendMessage("destroyFenceBullet",SendMessageOptions.DontRequireReceiver);

@@ -175,13 +175,12 @@ public class SimpleMovingEnemy : AbstractEnemy , IAttack , IFsm
 		bulletTransform = PathologicalGames.PoolManager.Pools["pooleffects"].Spawn("fireballsmall",bulletPos , Quaternion.identity);
 		if ( level == 1 )
 		{
-			// Speed scales with the current frame time: at 60 fps, 200 × 1/60 ≈ 3.3 units/s
-			// leftwards.
-			bulletTransform.rigidbody2D.velocity = new Vector3( -Time.deltaTime*200 , angle*0 , 0) ;
+			// Speed scales with the fixed time step: 200 × 0.02 = 4 units/s leftwards.
+			bulletTransform.rigidbody2D.velocity = new Vector3( -Time.fixedDeltaTime*200 , angle*0 , 0) ;
 		}
 		else if ( level == 2 )
 		{
-			bulletTransform.rigidbody2D.velocity = new Vector3(-Time.deltaTime*250 , angle*0 , 0);
+			bulletTransform.rigidbody2D.velocity = new Vector3(-Time.fixedDeltaTime*250 , angle*0 , 0);
 		}
 		// The fireball handles its own fence cleanup; DontRequireReceiver keeps a missing handler
 		// from logging an error.
@@ -194,8 +193,8 @@ public class SimpleMovingEnemy : AbstractEnemy , IAttack , IFsm
 		Transform c_f = _model.transform.GetChild(0).transform;
 		Vector3 bulletPos = new Vector3 (c_f.position.x , c_f.position.y , 0);
 		bulletTransform = PathologicalGames.PoolManager.Pools["pooleffects"].Spawn("fireballsmall",bulletPos , Quaternion.identity);
-		// At 60 fps, -300/60 = -5 units/s on x; an angle of 0 gives no vertical speed.
-		bulletTransform.rigidbody2D.velocity = new Vector3( -Time.deltaTime*300 , angle*0.03f , 0) ;
+		// -300 × 0.02 = -6 units/s on x; an angle of 0 gives no vertical speed.
+		bulletTransform.rigidbody2D.velocity = new Vector3( -Time.fixedDeltaTime*300 , angle*0.03f , 0) ;
 	}
 	
 	/// <summary>
