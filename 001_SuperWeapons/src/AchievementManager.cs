@@ -19,6 +19,10 @@ public class AchievementManager : MonoBehaviour {
         EasyTouch.On_TouchUp += On_TouchUp;
         EasyTouch.On_TouchStart += On_TouchStart;
     }
+    void OnDisable()
+    {
+        UnsubscribeEvent();
+    }
     void OnDestroy()
     {
         UnsubscribeEvent();

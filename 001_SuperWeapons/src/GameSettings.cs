@@ -27,6 +27,10 @@ public class GameSettings : MonoBehaviour {
 		EasyTouch.On_TouchUp += On_TouchUp;
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
+	void OnDisable()
+	{
+		UnsubscribeEvent();
+	}
 	/// <summary>
 	/// Detaching here stops the static EasyTouch events from calling into a destroyed screen.
 	/// </summary>

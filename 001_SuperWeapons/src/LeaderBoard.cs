@@ -49,6 +49,9 @@ public class LeaderBoard : MonoBehaviour {
 		EasyTouch.On_TouchStart += On_TouchStart;
 		EasyTouch.On_SimpleTap += On_SimpleTap;
 	}
+	private void OnDisable(){
+		UnsubscribeEvent ();
+	}
 	private void OnDestroy(){
 		UnsubscribeEvent ();
 		dataLoaded = false;

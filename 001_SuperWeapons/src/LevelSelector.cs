@@ -47,6 +47,11 @@ public class LevelSelector : MonoBehaviour
 		EasyTouch.On_SimpleTap += On_SimpleTap;
 	}
 
+	void OnDisable ()
+	{
+		UnsubscribeEvent ();
+	}
+
 	void OnDestroy ()
 	{
 		UnsubscribeEvent ();

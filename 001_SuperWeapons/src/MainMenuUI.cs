@@ -58,6 +58,10 @@ public class MainMenuUI : MonoBehaviour {
 	}
 
 
+	void OnDisable(){
+		UnsubscribeEvent() ;
+	}
+
 	void OnDestroy(){
 		UnsubscribeEvent() ;
 

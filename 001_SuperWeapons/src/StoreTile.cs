@@ -27,6 +27,11 @@ public class StoreTile : MonoBehaviour
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
 
+	void OnDisable ()
+	{
+		UnsubscribeEvent ();
+	}
+
 	void OnDestroy ()
 	{
 		// Tells the save object that the store is closing, then removes the handlers, because

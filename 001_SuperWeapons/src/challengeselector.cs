@@ -50,6 +50,11 @@ public class challengeselector : MonoBehaviour
 				EasyTouch.On_SimpleTap += On_SimpleTap;
 		}
 		
+		void OnDisable ()
+		{
+				UnsubscribeEvent ();
+		}
+		
 		void OnDestroy ()
 		{
 				UnsubscribeEvent ();

@@ -39,6 +39,10 @@ public class locationselector : MonoBehaviour {
 		
 	}
 
+	void OnDisable(){
+		UnsubscribeEvent ();
+	}
+
 	void OnDestroy(){
 		UnsubscribeEvent ();
 	}

@@ -168,6 +168,10 @@ public class spinwheel : MonoBehaviour {
 		}	
 	}
 
+	void OnDisable(){
+		UnsubscribeEvent ();
+	}
+
 	/// <summary>
 	/// Unsubscribing is needed because EasyTouch events are static and would otherwise keep calling
 	/// this destroyed object.

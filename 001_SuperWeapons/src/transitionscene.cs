@@ -148,6 +148,11 @@ public class transitionscene : MonoBehaviour {
         EasyTouch.On_TouchStart += On_TouchStart;
     }
 
+    void OnDisable()
+    {
+        UnsubscribeEvent();
+    }
+
     void OnDestroy()
     {
         UnsubscribeEvent();
