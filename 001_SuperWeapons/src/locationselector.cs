@@ -212,6 +212,9 @@ public class locationselector : MonoBehaviour {
                 }
 
             }
+            else {
+                locationSelectionPageReset();
+            }
         }
 
         m_levelIndicator[activePageNo].gameObject.SetActive(true);
