@@ -36,7 +36,7 @@ public class fence : MonoBehaviour {
 	}
 
 	public void destroyFence(){
-		if(gameObject){
+		if(gameObject && !IsInvoking ("removeFence")){
 			SoundSystem.playWoodImpactSound ();
 			Utility.getGame ().oneFenceRemoved ();
 			Invoke ("playcreaksound", 0.3f);
