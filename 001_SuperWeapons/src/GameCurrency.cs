@@ -13,8 +13,9 @@ public class GameCurrency : MonoBehaviour
     {
         get
         {
-			// The first access creates a GameObject named "Currency" with this component.
-			return _currency ?? (_currency = new GameObject("Currency").AddComponent<GameCurrency>());
+			// The first access, or the first after the object was destroyed, creates a GameObject
+			// named "Currency" with this component; Unity's == null sees a destroyed one.
+			return _currency != null ? _currency : (_currency = new GameObject("Currency").AddComponent<GameCurrency>());
         }
     }
 

@@ -38,10 +38,10 @@ public class GameplayCache : MonoBehaviour
 	{
 		get
 		{
-			// Created on first use: if none exists yet, a new GameObject carrying the component is
-			// made. Awake runs inside AddComponent, so the list is ready before the getter
-			// returns.
-			return _cache ?? (_cache=new GameObject("GameplayCache").AddComponent<GameplayCache> ());
+			// Created on first use: if none exists yet, or it was destroyed (Unity's == null sees
+			// that), a new GameObject carrying the component is made. Awake runs inside
+			// AddComponent, so the list is ready before the getter returns.
+			return _cache != null ? _cache : (_cache=new GameObject("GameplayCache").AddComponent<GameplayCache> ());
 		}
 	}
 }

@@ -1015,7 +1015,7 @@ public class Utility : MonoBehaviour
             {
                 if (!getDataSave().getOnResumeNoPauseFlag())
                 {
-                    m_game.justPauseGame();
+                    getGame().justPauseGame();
                 }
             }
         }
