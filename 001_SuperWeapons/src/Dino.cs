@@ -188,10 +188,11 @@ public class Dino : AbstractEnemy, IAttack, IFsm {
 	}
 	
 	/// <summary>
-	/// Same setup as the notification version, but takes the position and level directly; the pos
-	/// and level fields are left unchanged, so methods that read level keep the value set in Awake.
+	/// Same setup as the notification version, but takes the position and level directly; it sets
+	/// the level field but not the pos field.
 	/// </summary>
 	public void createDino(Vector3 pos,int level){
+		this.level = level;
 		if(level == 1){
 			_model = Resources.Load(Constants.C_Paths.ENEMY_DINO_L1_PREFAB) as GameObject;
 		} else if(level == 2){
