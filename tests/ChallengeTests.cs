@@ -163,6 +163,17 @@ public class ChallengeTests : HostTest
 		Assert.Null(host.FindActive("star3"));
 	}
 
+	// Levels 53 and 54 place every enemy they list: each has a lane as well as a column.
+	[Fact]
+	public void EveryEnemyOfLevels53And54IsPlaced()
+	{
+		foreach (int level in new[] { 53, 54 }) {
+			OpenLevels(level);
+			Run("tap challenge", "wait 1", "tap levelTile" + level, "wait 1", "tap 640 360", "wait 1", "tap beginbtn", "wait 0.1");
+			Assert.Equal(Find<Game>().getChallengeEnemyPosX().Length, Models().Length);
+		}
+	}
+
 	[Fact]
 	public void AnEnemyCrossingShowsTheFailedMenuAndRestartsIn2SecondsUnlessCancelled()
 	{

@@ -37,6 +37,9 @@ public class MenuTests : HostTest
 	[Fact]
 	public void KillWaveAndRunCoinAchievementsShowTheirBannersInPlay()
 	{
+		// Rocket kills from earlier starts count: one short of the achievement before this start.
+		Run("wait 2");
+		PlayerPrefs.SetInt(C_ACHIEVEMENTS.PP_ROCKET_KILLS, C_ACHIEVEMENTS.V_A_ROCKET_KILLS_1 - 1);
 		SecondStart();
 		StartSurvival();
 		DataSave ds = Utility.getDataSave();
@@ -46,6 +49,7 @@ public class MenuTests : HostTest
 			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD10; i++) ds.setWavesSurvived(1); }, C_ACHIEVEMENTS.S_A_SURVIVE_10WAVES.text),
 			(() => { for (int i = 0; i < C_ACHIEVEMENTS.V_A_SURVIVE_REQD_NO_HIT; i++) ds.incWavesSurvivedNoHit(1); }, C_ACHIEVEMENTS.S_A_10_WAVES_WO_HIT.text),
 			(() => ds.incNoOfCoinsCollected(C_ACHIEVEMENTS.V_A_COLLECT_REQD_COINS1000), C_ACHIEVEMENTS.S_A_COLLECT_LOCAL_1000COINS.text),
+			(() => ds.incNoOfEnemyKilledWithRocket(1), C_ACHIEVEMENTS.S_A_KILL_100_ROCKET.text),
 		};
 		foreach (var r in reached) {
 			r.count();
