@@ -189,7 +189,7 @@ public class LeaderBoard : MonoBehaviour {
 	public void showLeaderBoardDataFromFacebook(com.shephertz.app42.paas.sdk.csharp.game.Game _game){
 		int num = _game.GetScoreList ().Count;
 		// At most 10 rows are filled, whatever the service returns.
-		num = Mathf.Clamp (num,0,10);
+		num = Mathf.Clamp (num,0,Constants.C_SOCIAL.APP42_MAX_COUNT_LEADERBOARD);
 
 		if (__rt) {
 			// Four rows fit without scrolling, so the scroll view is turned off for 0 to 4
@@ -243,7 +243,7 @@ public class LeaderBoard : MonoBehaviour {
 
 	public void showLeaderBoardData_Global(com.shephertz.app42.paas.sdk.csharp.game.Game _game){
 		int num = _game.GetScoreList ().Count;
-		num = Mathf.Clamp (num,0,10);
+		num = Mathf.Clamp (num,0,Constants.C_SOCIAL.APP42_MAX_COUNT_LEADERBOARD);
 		if (__rt) {
 			// A vertical scrollbar value of 1 puts the list back at the top when a tab changes.
 			__rt.GetChild(1).GetComponent<Scrollbar>().value = 1f;
