@@ -62,22 +62,22 @@ using UnityEngine;
 			
 			if (__laneNo == 1) {
 				 // With height 1080 the four lanes sit at about 292, 470, 647 and 831 px.
-				 _YCoord = (float)Screen.height / (float)3.7f;
+				 _YCoord = (float)Screen.height / 3.7f;
 				
 			}
 			else if (__laneNo == 2) 
 			{
-				_YCoord = (float)Screen.height / (float)2.3f;
+				_YCoord = (float)Screen.height / 2.3f;
 				
 			}
 			else if (__laneNo == 3) 
 			{
-				_YCoord = (float)Screen.height / (float)1.67f;
+				_YCoord = (float)Screen.height / 1.67f;
 				
 			}
 			else if (__laneNo == 4) 
 			{
-				_YCoord = (float)Screen.height / (float)1.3f;
+				_YCoord = (float)Screen.height / 1.3f;
 				
 			}
 			
@@ -88,32 +88,32 @@ using UnityEngine;
 		
 			if (__laneNo == 1) {
 				// With height 1080 the six lanes sit at about 164, 281, 415, 540, 675 and 777 px.
-				_YCoord = (float)Screen.height / (float)6.6f;
+				_YCoord = (float)Screen.height / 6.6f;
 				
 			}
 			else if (__laneNo == 2) 
 			{
-				_YCoord = (float)Screen.height / (float)3.85f;
+				_YCoord = (float)Screen.height / 3.85f;
 				
 			}
 			else if (__laneNo == 3) 
 			{
-				_YCoord = (float)Screen.height / (float)2.6f;
+				_YCoord = (float)Screen.height / 2.6f;
 				
 			}
 			else if (__laneNo == 4) 
 			{
-				_YCoord = (float)Screen.height / (float)2f;
+				_YCoord = (float)Screen.height / 2f;
 				
 			}
 			else if (__laneNo == 5) 
 			{
-				_YCoord = (float)Screen.height / (float)1.6f;
+				_YCoord = (float)Screen.height / 1.6f;
 				
 			}
 			else if (__laneNo == 6) 
 			{
-				_YCoord = (float)Screen.height / (float)1.39f;
+				_YCoord = (float)Screen.height / 1.39f;
 				
 			}
 			

@@ -8,7 +8,7 @@ public class PopupManager : MonoBehaviour {
 		get{
 			// Created lazily on first access; a destroyed Unity object is not null to ??, so
 			// Unity's == null check is used instead.
-			return _popUpManager != null ? _popUpManager : (_popUpManager = new GameObject("PopupManager").AddComponent<PopupManager>() as PopupManager);
+			return _popUpManager != null ? _popUpManager : (_popUpManager = new GameObject("PopupManager").AddComponent<PopupManager>());
 		}
 		
 	}

@@ -242,7 +242,7 @@ public class SocialManager : MonoBehaviour {
         App42Log.SetDebug(true);
        
         
-        m_dataSave= GameObject.Find("DataSave").GetComponent<DataSave>() as DataSave;
+        m_dataSave= GameObject.Find("DataSave").GetComponent<DataSave>();
         m_facebookAuth = m_dataSave.getFaceBookAuthCode();
         m_facebookUserId = m_dataSave.getFaceBookID();
         DontDestroyOnLoad(this);

@@ -35,7 +35,7 @@ public class playerBag : MonoBehaviour
 
 
     public void addHardcoreWeaponToBag(string name){
-        BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>() as BasicWeaponCard;
+        BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>();
         obj.setDefaultWeaponCard(name);	
     }
 
@@ -59,8 +59,8 @@ public class playerBag : MonoBehaviour
         if( Utility.getDataSave().getGameMode() == Constants.C_GAME_CONSTANTS.MODES.INFINITE
             ||Utility.getDataSave().getGameMode() == Constants.C_GAME_CONSTANTS.MODES.CHALLENGE
            || Utility.getDataSave().getGameMode() == Constants.C_GAME_CONSTANTS.MODES.HARCORE){
-            shootWeaponBox = new GameObject("shootWeaponBox").AddComponent<WeaponBox>() as WeaponBox;
-            activeWeaponBox = new GameObject("activeWeaponBox").AddComponent<ActiveWeaponBox>() as ActiveWeaponBox;
+            shootWeaponBox = new GameObject("shootWeaponBox").AddComponent<WeaponBox>();
+            activeWeaponBox = new GameObject("activeWeaponBox").AddComponent<ActiveWeaponBox>();
 
          
             shootWeaponBox.init();
@@ -136,14 +136,14 @@ public class playerBag : MonoBehaviour
 		return false;
 	}
 	public void addDefaultWeaponsToBag(){
-		BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>() as BasicWeaponCard;
+		BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>();
 		obj.setDefaultWeaponCard(Constants.C_WEAPON.SHOOTABLE_WEAPON_NAMES.PISTOL);
 	}
 
     public void addChallengeWeaponsToBag(string[] weapons, int [] upgradeLvls, int boxLength){
         // upgradeLvls and boxLength are not read here; only the weapon names are used.
         for (int i = 0; i < weapons.Length ; i++){
-            BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>() as BasicWeaponCard;
+            BasicWeaponCard obj = new GameObject("BasicWeaponCardDefault").AddComponent<BasicWeaponCard>();
             obj.addChallengeModeWeaponCard(weapons[i]);
         }
 

@@ -35,7 +35,7 @@ public class selectmonsterp2 : MonoBehaviour {
 			// screen.
 			GameObject parentOfparentObj = this.gameObject.GetComponent<RectTransform>().parent.parent.gameObject;
 
-			(Utility.getGame().GetComponent<twoPlayer>() as twoPlayer).setSelectedMonsterList(_selectedList_Monster);
+			Utility.getGame().GetComponent<twoPlayer>().setSelectedMonsterList(_selectedList_Monster);
 	
 
 		

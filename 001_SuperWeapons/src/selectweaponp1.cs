@@ -47,7 +47,7 @@ public class selectweaponp1 : MonoBehaviour {
 			if(Utility.getDataSave().getGameMode() ==  Constants.C_GAME_CONSTANTS.MODES.PARTY_MULTIPLAYER)
 			{
 
-			(Utility.getGame().GetComponent<twoPlayer>() as twoPlayer).setSelectedWeaponList(_selectedList);
+			Utility.getGame().GetComponent<twoPlayer>().setSelectedWeaponList(_selectedList);
 			
 			}else{
 
