@@ -6,11 +6,11 @@ using UnityEngine.UI;
 using Xunit;
 using Constants;
 
-/// <summary>Jobs 18-28: achievements, store, settings, spin wheel, weapons, leaderboard, guest, Facebook, push,
+/// <summary>Achievements, store, settings, spin wheel, weapons, leaderboard, guest, Facebook, push,
 /// banners and messages, from the menu through the screens and the survival runs.</summary>
 public class MenuTests : HostTest
 {
-	// Job 18: an achievement reached in play shows its banner, then shows as done on the Achievements screen.
+	// An achievement reached in play shows its banner, then shows as done on the Achievements screen.
 	[Fact]
 	public void AnAchievementReachedInPlayShowsItsBannerAndIsDoneOnTheScreen()
 	{
@@ -70,7 +70,7 @@ public class MenuTests : HostTest
 		Assert.Equal("true", Utility.getDataSave().isUnlimitedAmmoOn());
 	}
 
-	// Job 19: a coin purchase takes its price off the gold balance and the label, saves the unlock and the
+	// A coin purchase takes its price off the gold balance and the label, saves the unlock and the
 	// consumable, and says so; the in-game store does the same from play.
 	[Fact]
 	public void StoreAndInGameStoreCoinPurchasesTakeTheCoinsAndSaveTheUnlock()
@@ -101,7 +101,7 @@ public class MenuTests : HostTest
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// Job 19, rules: too few coins says so, takes nothing, and the list is usable again once the box is closed;
+	// Store rules: too few coins says so, takes nothing, and the list is usable again once the box is closed;
 	// an item for money answers unpaid, in the store and in the "more coins" box of play (which then ends the
 	// run).
 	[Fact]
@@ -132,7 +132,7 @@ public class MenuTests : HostTest
 		Assert.False(Utility.getDataSave().isWaitingForCoins_DIRECT());
 	}
 
-	// Job 20: a setting is usable once unlocked, saved on leaving and used in the next run; sound and music off
+	// A setting is usable once unlocked, saved on leaving and used in the next run; sound and music off
 	// are applied on the screens of the next start.
 	[Fact]
 	public void SettingsAreUsableWhenUnlockedSavedOnLeavingAndUsedInTheNextRun()
@@ -159,7 +159,7 @@ public class MenuTests : HostTest
 		Assert.Equal(19, PlayerPrefs.GetInt(C_UNLOCKS.C_COIN_SPEED_ON_FOR));
 	}
 
-	// Job 21: a spin card collected in survival adds a spin; on the wheel a swipe spins it, the segment under the
+	// A spin card collected in survival adds a spin; on the wheel a swipe spins it, the segment under the
 	// needle pays its prize, and with no spins left it says so.
 	[Fact]
 	public void ASpinCardFromSurvivalSpinsTheWheelAndThePrizeLandsInTheGoldBalance()
@@ -196,7 +196,7 @@ public class MenuTests : HostTest
 		Assert.Equal(gold.ToString(), Shown("coinsvalue"));
 	}
 
-	// Job 22: a tap on a weapon shows its preview; the secret bazooka says "Locked" until it is bought (paid here
+	// A tap on a weapon shows its preview; the secret bazooka says "Locked" until it is bought (paid here
 	// by the test's own call).
 	[Fact]
 	public void WeaponsScreenShowsThePreviewAndTheBazookaIsLockedUntilBought()
@@ -218,7 +218,7 @@ public class MenuTests : HostTest
 		Assert.NotNull(host.FindActive("bazookabig(Clone)"));
 	}
 
-	// Job 23: the score of a run is sent and ranked best first on its mode's tab, in the next start too; an empty board
+	// The score of a run is sent and ranked best first on its mode's tab, in the next start too; an empty board
 	// says so.
 	[Fact]
 	public void LeaderboardRanksTheScoreSentAfterARunPerTab()
@@ -249,7 +249,7 @@ public class MenuTests : HostTest
 		Assert.Equal(best.ToString(), RowText(1, 2));
 	}
 
-	// Job 23, rule: offline, a run's best is saved but not sent.
+	// Leaderboard rule: offline, a run's best is saved but not sent.
 	[Fact]
 	public void OfflineARunsBestIsNotSent()
 	{
@@ -263,7 +263,7 @@ public class MenuTests : HostTest
 		Assert.Equal("No records found.", Shown("message"));
 	}
 
-	// Jobs 24 and 26: the guest is created on the server and named on the menu; push registers it with the device
+	// The guest is created on the server and named on the menu; push registers it with the device
 	// token it saves.
 	[Fact]
 	public void TheGuestIsCreatedNamedAndSubscribedToPush()
@@ -275,7 +275,7 @@ public class MenuTests : HostTest
 		Assert.NotEmpty(PlayerPrefs.GetString("PUSH_DEVICE_TOKEN"));
 	}
 
-	// Job 25: login goes on to the invite, which pays 50 coins per friend invited; a share from play logs in and
+	// Login goes on to the invite, which pays 50 coins per friend invited; a share from play logs in and
 	// posts; logout clears the saved details.
 	[Fact]
 	public void FacebookLoginInvitesFriendsForCoinsSharesAndLogsOut()
@@ -299,7 +299,7 @@ public class MenuTests : HostTest
 		Assert.True(Utility.getDataSave().isPlayerTryingToShare());
 	}
 
-	// Job 27: the menu and the game over show a banner, none once "remove ads" is bought (paid here by the test's
+	// The menu and the game over show a banner, none once "remove ads" is bought (paid here by the test's
 	// own call).
 	[Fact]
 	public void BannersShowUntilAdsAreRemoved()
@@ -323,7 +323,7 @@ public class MenuTests : HostTest
 		Assert.Equal(0, RevMobBanner.showingCount);
 	}
 
-	// Job 28: a message box shows its text and its button closes it (one at a time: a second call while one is
+	// A message box shows its text and its button closes it (one at a time: a second call while one is
 	// up shows none); a weapon card picked up in play shows its quick tip when tips are on, and none when off.
 	[Fact]
 	public void MessageBoxesCloseAndQuickTipsShowOnlyWhenTipsAreOn()

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Survival and hardcore runs (jobs 4-10, 14, 17) from the menu, through the location selector, the
+/// <summary>Survival and hardcore runs from the menu, through the location selector, the
 /// loading screen and the game scene, played with taps, swipes and waits.</summary>
 public class SurvivalTests : HostTest
 {
