@@ -23,10 +23,6 @@ public class AchievementManager : MonoBehaviour {
     {
         UnsubscribeEvent();
     }
-    void OnDestroy()
-    {
-        UnsubscribeEvent();
-    }
     void UnsubscribeEvent()
     {
         EasyTouch.On_TouchUp -= On_TouchUp;

@@ -27,14 +27,11 @@ public class GameSettings : MonoBehaviour {
 		EasyTouch.On_TouchUp += On_TouchUp;
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
-	void OnDisable()
-	{
-		UnsubscribeEvent();
-	}
 	/// <summary>
-	/// Detaching here stops the static EasyTouch events from calling into a destroyed screen.
+	/// Detaching here stops the static EasyTouch events from calling into a disabled or destroyed
+	/// screen (a destroyed one is disabled first).
 	/// </summary>
-	void OnDestroy()
+	void OnDisable()
 	{
 		UnsubscribeEvent();	
 	}

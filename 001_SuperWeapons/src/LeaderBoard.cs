@@ -53,7 +53,6 @@ public class LeaderBoard : MonoBehaviour {
 		UnsubscribeEvent ();
 	}
 	private void OnDestroy(){
-		UnsubscribeEvent ();
 		dataLoaded = false;
 		leaderBoardOn = false;
 		bottomStored = false;

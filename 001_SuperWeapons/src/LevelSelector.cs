@@ -52,11 +52,6 @@ public class LevelSelector : MonoBehaviour
 		UnsubscribeEvent ();
 	}
 
-	void OnDestroy ()
-	{
-		UnsubscribeEvent ();
-	}
-
 	void UnsubscribeEvent ()
 	{
 		EasyTouch.On_SimpleTap -= On_SimpleTap;

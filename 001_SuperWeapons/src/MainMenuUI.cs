@@ -63,8 +63,6 @@ public class MainMenuUI : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		UnsubscribeEvent() ;
-
 		//hide revmob Banner
 		revmobAds.Instance.hideBannerAd();
 	}

@@ -34,10 +34,9 @@ public class StoreTile : MonoBehaviour
 
 	void OnDestroy ()
 	{
-		// Tells the save object that the store is closing, then removes the handlers, because
-		// EasyTouch's static events would otherwise keep calling into this destroyed object.
+		// Tells the save object that the store is closing. OnDisable, which runs first, has already
+		// removed the EasyTouch handlers.
 		Utility.getDataSave ().onGameOrStoreKill ();
-		UnsubscribeEvent ();
 	}
 
 	void UnsubscribeEvent ()

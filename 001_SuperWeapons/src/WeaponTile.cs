@@ -17,12 +17,8 @@ public class WeaponTile : MonoBehaviour
 
 	void OnDisable ()
 	{
-		UnsubscribeEvent ();
-	}
-
-	void OnDestroy ()
-	{
-		// Removes the static EasyTouch handlers so they stop calling into this destroyed object.
+		// Removes the static EasyTouch handlers so they stop calling into this object once it is
+		// disabled or destroyed (a destroyed one is disabled first).
 		UnsubscribeEvent ();
 	}
 

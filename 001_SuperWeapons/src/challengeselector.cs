@@ -55,11 +55,6 @@ public class challengeselector : MonoBehaviour
 				UnsubscribeEvent ();
 		}
 		
-		void OnDestroy ()
-		{
-				UnsubscribeEvent ();
-		}
-		
 		void UnsubscribeEvent ()
 		{
 				EasyTouch.On_SimpleTap -= On_SimpleTap;

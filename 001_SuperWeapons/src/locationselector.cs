@@ -42,10 +42,6 @@ public class locationselector : MonoBehaviour {
 	void OnDisable(){
 		UnsubscribeEvent ();
 	}
-
-	void OnDestroy(){
-		UnsubscribeEvent ();
-	}
 	
 	void UnsubscribeEvent(){
 		EasyTouch.On_SimpleTap -= On_SimpleTap ;

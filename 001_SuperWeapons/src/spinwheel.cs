@@ -168,17 +168,16 @@ public class spinwheel : MonoBehaviour {
 		}	
 	}
 
+	/// <summary>
+	/// Unsubscribing is needed because EasyTouch events are static and would otherwise keep calling
+	/// this object once disabled or destroyed (a destroyed one is disabled first).
+	/// </summary>
 	void OnDisable(){
 		UnsubscribeEvent ();
 	}
 
-	/// <summary>
-	/// Unsubscribing is needed because EasyTouch events are static and would otherwise keep calling
-	/// this destroyed object.
-	/// </summary>
 	void OnDestroy(){
 		_dataSave.setOkNoToggleMsgBoxTo (false);
-		UnsubscribeEvent ();
 	}
 
 	void UnsubscribeEvent(){

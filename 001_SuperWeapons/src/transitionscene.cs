@@ -152,11 +152,6 @@ public class transitionscene : MonoBehaviour {
     {
         UnsubscribeEvent();
     }
-
-    void OnDestroy()
-    {
-        UnsubscribeEvent();
-    }
     private void On_TouchStart(Gesture _gesture)
     {
         Utility.getDataSave().hideAllMessageFromAnywhere();
