@@ -39,11 +39,6 @@ public class FireballMedium : BaseBullet
         Invoke("hide", 10);
     }
 
-    private void OnDespawned()
-    {
-        CancelInvoke("hide");
-    }
-
     public void showParticleEffectForCollision()
     {
         SoundSystem.playBulletHitBullet2();

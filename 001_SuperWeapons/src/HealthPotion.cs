@@ -4,10 +4,6 @@ public class HealthPotion : MonoBehaviour {
 
 	private bool isTaken;
 
-	private void Awake () {
-		isTaken = false;
-	}
-
 	private void OnEnable () {
 		isTaken = false;
 	}
