@@ -219,6 +219,16 @@ public class SurvivalTests : HostTest
 		Assert.Null(host.FindActive("saveme001"));
 		Assert.NotNull(host.FindActive("gameovermenu001"));
 
+		// After three watched ads death is offered no save-me: the run ends.
+		StartSurvival();
+		for (int i = 0; i < 3; i++) {
+			Utility.getDataSave().incAdsClicked();
+		}
+		Player().GetComponent<HealthManager>().decPlayerHealthBy(100);
+		Run("wait 1");
+		Assert.NotNull(host.FindActive("gameovermenu001"));
+		Assert.Null(host.FindActive("saveme001"));
+
 		// God mode on (settings): enemies walk through the player and their fireballs do nothing.
 		StartSurvival(C_SETTINGS.godmode, "true");
 		player godly = Player();

@@ -606,7 +606,7 @@ if(firstWave)
 	}
 	/// <summary>
 	/// In the four listed modes the game is frozen and a save-me offer is shown while the ad-click
-	/// count is under 3. At 3 or more nothing happens here, and the game does not end on this path.
+	/// count is under 3. At 3 or more the run ends as if the offer were skipped.
 	/// </summary>
 	public void gameOverPlayerDead()
 	{
@@ -619,6 +619,10 @@ if(firstWave)
 							// not fire until time resumes.
 							Time.timeScale=0.0f;
 							showSaveMeDialog();
+					}
+					else
+					{
+							adsSkippedGameOver();
 					}
 			}else
 			{
