@@ -184,12 +184,11 @@ public class Chaingun : ShootableWeapon {
 	}
 	
 	/// <summary>
-	/// Uses two ammo per call, one inside shootBullet and one here.
+	/// shootBullet spends the one ammo of the shot.
 	/// </summary>
 	public override void Shoot() {
 		Debug.Log("should shoot plasma");
 		shootBullet();
 		playAnimation();
-		decreaseAmmo();
 	}
 }

@@ -161,14 +161,12 @@ public class ElectricGun : ShootableWeapon {
 	}
 	
 	/// <summary>
-	/// Uses two ammo per call when limited, one inside shootBullet and one here, even if
-	/// shootBullet returned on empty ammo.
+	/// shootBullet spends the one ammo of a limited shot.
 	/// </summary>
 	public override void Shoot() {
 		Debug.Log("should shoot plasma");
 		shootBullet();
 		playAnimation();
-		decreaseAmmo();
 		
 	}
 }

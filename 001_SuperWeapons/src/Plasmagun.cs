@@ -182,13 +182,12 @@ public class Plasmagun : ShootableWeapon {
 	}
 	
 	/// <summary>
-	/// shootBullet already decrements in limited mode, so a shot through this path costs two ammo.
+	/// shootBullet spends the one ammo of a limited shot.
 	/// </summary>
 	public override void Shoot()
 	{
 		Debug.Log("should shoot plasma");
 		shootBullet ();
 		playAnimation ();
-		decreaseAmmo();
 	}
 }
