@@ -62,8 +62,8 @@ public class ZombieHippi : AbstractEnemy ,IAttack, IFsm
 		if(getStartFrom() == EnumData.WAVE_DIR.LEFT)
 		{
 			_model.gameObject.transform.localScale = new Vector3( -(_model.gameObject.transform.localScale.x) , _model.gameObject.transform.localScale.y , _model.gameObject.transform.localScale.z );
-			// Both directions set the same leftward velocity; only the facing differs.
-			_model.rigidbody2D.velocity = new Vector2 (-(Constants.C_ENEMY.VELOCITIES.SUKAR), 0);
+			// A zombie from the left is turned to face right and walks that way.
+			_model.rigidbody2D.velocity = new Vector2 (Constants.C_ENEMY.VELOCITIES.SUKAR, 0);
 		}
 		else if(getStartFrom() == EnumData.WAVE_DIR.RIGHT)
 		{
