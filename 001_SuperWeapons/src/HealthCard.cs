@@ -22,13 +22,14 @@ public class HealthCard : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A taken potion has already despawned itself, so only an untaken one is returned here.
+	/// A taken potion has already despawned itself, so only an untaken one is returned here; the
+	/// card goes either way.
 	/// </summary>
 	private void destructCard(){
 		if(_modelTransform && !_modelTransform.gameObject.GetComponent<HealthPotion>().getIsTaken()){ 
 			PathologicalGames.PoolManager.Pools["pooleffects"].Despawn (_modelTransform);
-			Destroy (gameObject);
 		}
+		Destroy (gameObject);
 	}
 
 	/// <summary>
