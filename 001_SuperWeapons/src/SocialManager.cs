@@ -256,9 +256,13 @@ public class SocialManager : MonoBehaviour {
             System.Random random = new System.Random();
             string email = "g" +  new string(Enumerable.Repeat(n, 12)
                 .Select(s => s[random.Next(s.Length)]).ToArray());
+            // Each guest gets its own password from a secure random source.
+            byte[] secret = new byte[12];
+            System.Security.Cryptography.RandomNumberGenerator.Create().GetBytes(secret);
+            string password = new string(secret.Select(b => n[b % n.Length]).ToArray());
 
             UserService userService = Utility.getSocialManager().SOCIAL_GetUserService();
-            userService.CreateUser(guestUserName, "1234", email+"@guest-players.example", (App42CallBack)new UserCreatedCallback());
+            userService.CreateUser(guestUserName, password, email+"@guest-players.example", (App42CallBack)new UserCreatedCallback());
         }
 
 	}
